@@ -36,7 +36,7 @@ public class Bullet : MonoBehaviour {
         i_ndex = i;
     }
 
-    public void set_bullet(Vector3 a , Vector3 r , float v  ,int w , int h , float ro , int ty)
+    public void set_bullet(Vector3 a , Vector3 r , float v  ,float w , float h , float ro , int ty)
     {
         transform.localPosition = a;
         transform.localEulerAngles = r;
@@ -48,15 +48,15 @@ public class Bullet : MonoBehaviour {
             
         }
 
-        if (its == BulletOf.Player)
+        if (its == BulletOf.me)
         {
         }
         else
         {
         }
-        i_w = w;
-        i_h = h;
-        if (its == BulletOf.Player)
+        i_w = (int)w;
+        i_h = (int)h;
+        if (its == BulletOf.me)
         {
             speed = v;
         }
@@ -129,7 +129,7 @@ public class Bullet : MonoBehaviour {
 
     public void wait()
     {
-        if (its == BulletOf.Player)
+        if (its == BulletOf.me)
         {
             // Only player bullets report their despawn position.
             GameDatajs.bulletWait(transform.localPosition);

@@ -1102,7 +1102,7 @@ public static  class  GameDatajs
 	public static void press(BUT bt,int nb){
 		but_bt=bt;
 		i_nb=nb;
-		if(but_bt==BUT.NA||but_bt==BUT.CHOSEPLANE||but_bt==BUT.SHOP||but_bt==BUT.SHOPBACK||but_bt==BUT.UP||but_bt==BUT.UPBACK||but_bt==BUT.UPMONEY||but_bt==BUT.UPSHOP
+		if(but_bt==BUT.CHOSE||but_bt==BUT.CHOSEPLANE||but_bt==BUT.SHOP||but_bt==BUT.SHOPBACK||but_bt==BUT.UP||but_bt==BUT.UPBACK||but_bt==BUT.UPMONEY||but_bt==BUT.UPSHOP
 		   ||but_bt ==BUT.UPLEVEL ||but_bt ==BUT.CHOSELEVEL ||but_bt ==BUT.CHOSEBACK ||but_bt ==BUT.CHOSESTART ||but_bt ==BUT.CHOSEOPENNEWLEVEL
 		   ||but_bt==BUT.CHOSEPROMPT||but_bt==BUT.CHOSEPLANEL||but_bt==BUT.CHOSEPLANER){
 			if(c_menu==null){

@@ -471,7 +471,7 @@ public class Menujs : MonoBehaviour {
     /// </summary>
     public void press(BUT bt,int nb)
     {
-        if (bt == BUT.PLANE)
+        if (bt == BUT.CHOSE)
         {
             GameDatajs.i_myplane = nb;
             chose_plane(GameDatajs.i_myplane);

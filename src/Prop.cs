@@ -18,7 +18,7 @@ public class Prop : MonoBehaviour {
 
 	public int i_value = 0;
 
-	PROPACTION p_prop = PROPACTION.usenone;
+	PROPACTION p_prop = PROPACTION.nomal;
 	PROPTYPE p_pt = PROPTYPE.money;
 
 	bool b_canbehit = false;
@@ -33,7 +33,7 @@ public class Prop : MonoBehaviour {
 	{
 		i_ndex = i;
 	}
-	public void set_prop(PROPTYPE pt,int mone,int w,int h,PROPACTION p)
+	public void set_prop(PROPTYPE pt,int mone,float w,float h,PROPACTION p)
 	{
 		enabled = true;
 		alive = true;
@@ -41,8 +41,8 @@ public class Prop : MonoBehaviour {
 		i_value = mone;
 		p_pt = pt;
 		p_prop = p;
-		i_w = w;
-		i_h = h;
+		i_w = (int)w;
+		i_h = (int)h;
 
 		if(p_pt == PROPTYPE.prop)
 		{
@@ -51,7 +51,7 @@ public class Prop : MonoBehaviour {
 				p_prop = PROPACTION.stay;
 			}
 		}
-		if(p_prop == PROPACTION.usenone || p_prop == PROPACTION.waitCollider || p_prop == PROPACTION.stay)	//并且滴入道具
+		if(p_prop == PROPACTION.nomal || p_prop == PROPACTION.waitCollider || p_prop == PROPACTION.stay)	//并且滴入道具
 		{
 			v_aim_end = new Vector3(- (GameDatajs.i_sw - i_w) / 2,(GameDatajs.i_sh - i_h) / 2f,0);
 			v_aim = new Vector3(40 - Random.Range(0f,80f),40-Random.Range(0f,80f),0);
@@ -125,7 +125,7 @@ public class Prop : MonoBehaviour {
 	{
 		alive_time+=Time.deltaTime;
 
-		if(p_prop == PROPACTION.usenone)
+		if(p_prop == PROPACTION.nomal)
 		{
 			if(transform.localPosition.y < - GameDatajs.i_sh / 2 - i_h)	//出屏蔽就  等待
 			{
