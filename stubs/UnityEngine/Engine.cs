@@ -114,9 +114,7 @@ namespace UnityEngine
             keysDown.Clear();
             if (quitting)
             {
-                foreach (MonoBehaviour b in Behaviours()) Invoke(b, "OnApplicationQuit", null);
-                PlayerPrefs.Save();
-                quit = true;
+                Quit();
                 return;
             }
             if (pendingLevel.HasValue)
@@ -125,6 +123,14 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadLevel(n);
             }
+        }
+
+        /// <summary>Ends the application: OnApplicationQuit to every script, then PlayerPrefs are saved.</summary>
+        public static void Quit()
+        {
+            foreach (MonoBehaviour b in Behaviours()) Invoke(b, "OnApplicationQuit", null);
+            PlayerPrefs.Save();
+            quit = true;
         }
 
         static List<MonoBehaviour> Behaviours() { return FindAll<MonoBehaviour>(); }
@@ -201,8 +207,10 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                exceptions.Add(e.InnerException);
-                Debug.LogError(e.InnerException);
+                Exception inner = e.InnerException;
+                while (inner is TargetInvocationException) inner = inner.InnerException;
+                exceptions.Add(inner);
+                Debug.LogError(inner);
             }
         }
 
