@@ -681,13 +681,12 @@ public class EnemyPlane : MonoBehaviour {
 
         
 
-        // Both checks can call over() in the same frame, which would report the kill and increment
-        // in_kill twice.
+        // Either check ends the plane, once.
         if (hp <= 0)
         {
             over();
         }
-        if (i_behit >= i_behit_max)
+        else if (i_behit >= i_behit_max)
         {
             i_behit = 0;
             over();

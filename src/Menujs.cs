@@ -1421,7 +1421,7 @@ public class Menujs : MonoBehaviour {
 	/// </summary>
 	void fire_bullet_b()
 	{
-		int[] id_a=new int[i_bullet_per_gun_ab];
+		int[] id_a=new int[i_bullet_per_gun_b];
 		
 		if(in_gun_limit_b==null)
 		{
@@ -1435,7 +1435,7 @@ public class Menujs : MonoBehaviour {
                     cns_bullet[id_a[i]].MakePixelPerfect();
                     cns_bullet[id_a[i]].pivot = UIWidget.Pivot.Center;
                     cns_bullet[id_a[i]].transform.localPosition = Vector3.zero;
-                    c_bullet[id_a[i]].set_bullet(v_gun_b_v[i], v_gun_b_r[i], f_bullet_speed_ab,
+                    c_bullet[id_a[i]].set_bullet(v_gun_b_v[i], v_gun_b_r[i], f_bullet_speed_b,
                         (int)cns_bullet[id_a[i]].width, (int)cns_bullet[id_a[i]].height, f_gun_rotate_b, 2);
                 }
                 else
@@ -1455,7 +1455,7 @@ public class Menujs : MonoBehaviour {
 					cns_bullet[id_a[i_gun_limit_b+i]].MakePixelPerfect();
 					cns_bullet[id_a[i_gun_limit_b+i]].pivot=UIWidget.Pivot.Center;
 					cns_bullet[id_a[i_gun_limit_b+i]].transform.localPosition = Vector3.zero;
-					c_bullet[id_a[i_gun_limit_b+i]].set_bullet(v_gun_b_v[i_gun_limit_b+i],v_gun_b_r[i_gun_limit_b+i],f_bullet_speed_ab,(int)cns_bullet[id_a[i_gun_limit_b+i]].width,(int)cns_bullet[id_a[i_gun_limit_b+i]].height,f_gun_rotate_b,2);
+					c_bullet[id_a[i_gun_limit_b+i]].set_bullet(v_gun_b_v[i_gun_limit_b+i],v_gun_b_r[i_gun_limit_b+i],f_bullet_speed_b,(int)cns_bullet[id_a[i_gun_limit_b+i]].width,(int)cns_bullet[id_a[i_gun_limit_b+i]].height,f_gun_rotate_b,2);
 				}
 				else
 				return;
@@ -1488,7 +1488,7 @@ public class Menujs : MonoBehaviour {
                 cns_bullet[id_a[i]].spriteName = GameDatajs.Get_myplane_name(GameDatajs.i_myplane,i_gun_c_i);
 				
 				cns_bullet[id_a[i]].MakePixelPerfect();
-				c_bullet[id_a[i]].set_bullet(v_gun_c_v[i],v_gun_c_r[i],f_bullet_speed_ab,(int)cns_bullet[id_a[i]].width,(int)cns_bullet[id_a[i]].height,f_gun_rotate_c,3);
+				c_bullet[id_a[i]].set_bullet(v_gun_c_v[i],v_gun_c_r[i],f_bullet_speed_c,(int)cns_bullet[id_a[i]].width,(int)cns_bullet[id_a[i]].height,f_gun_rotate_c,3);
 			}
 			else
 				return;

@@ -248,7 +248,7 @@ public class PayObject : MonoBehaviour
                 break;
 
             case PayBase.PayChannel.PC_IGAME2:
-                PayIGame1.PayResult(result);
+                PayIGame2.PayResult(result);
                 break;
 
             case PayBase.PayChannel.PC_UNICOM1:

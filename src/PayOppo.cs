@@ -175,7 +175,7 @@ public class PayOppo : PayBase
         result1["amount"] = amount;
         result1["currency_type"] = "CNY";
         result1["virtual_amount"] = "1";
-        result1["pay_type"] = "IGame1";
+        result1["pay_type"] = "Oppo";
         TalkingDataSDK.CallOnlyFun(result1);
 
         JsonData result2 = new JsonData();
