@@ -318,7 +318,6 @@ public class Host
         relife.c_pressed = Pressed(relife.transform, BUT.GAMELOSE, 1);
         Fill(relife);
         Pressed(game.t_gamelose, BUT.GAMELOSE, 0);
-        Button(game.t_gamelose, game, "toMenu");
         game.c_relife = relife;
         game.t_lose_life = Make("t_lose_life", root.transform, -250f, 420f).transform;
 
@@ -356,6 +355,9 @@ public class Host
         game.t_level_big.gameObject.AddComponent<BigShow>();
         Fill(game.t_level_big.GetComponent<BigShow>());
         Message(root.transform);
-        foreach (string method in new[] { "Pause", "rePause", "toBuyLife" }) Button(root.transform, game, method);
+        Button(root.transform, game, "Pause");
+        Button(root.transform, game, "toBuyLife");
+        Button(game.t_pause, game, "rePause");
+        Button(game.t_pause, game, "toMenu");
     }
 }
