@@ -2,7 +2,6 @@
 // (boot), 1 (menu) and 2 (game), which make each scene's objects in code with blank art, runs
 // frames, and passes typed input on (the commands of ../shared/PLAN.md, one a line).
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using com.unity3d.player;
@@ -233,7 +232,7 @@ public class Host
         Button(close.transform, close, "press");
         Message(root.transform);
 
-        foreach (string method in new[] { "PressEveryDay" }) Button(m.t_everyday, m, method);
+        Button(m.t_everyday, m, "PressEveryDay");
         foreach (string method in new[] { "ToGame", "ToChallenge", "ToUpdate", "ToShoping", "ToHelp", "ToClose", "ToMoreGame", "changeSoundOpen", "changeSoundClose" })
         {
             Button(m.t_menu, m, method);
@@ -352,8 +351,7 @@ public class Host
         game.c_grab = grab;
 
         Fill(game);
-        game.t_level_big.gameObject.AddComponent<BigShow>();
-        Fill(game.t_level_big.GetComponent<BigShow>());
+        Fill(game.t_level_big.gameObject.AddComponent<BigShow>());
         Message(root.transform);
         Button(root.transform, game, "Pause");
         Button(root.transform, game, "toBuyLife");
