@@ -53,10 +53,10 @@ namespace UnityEngine
             g.transform.root.gameObject.kept = true;
         }
 
-        public static bool Live(GameObject g) { return !g.destroyed && !g.transform.root.gameObject.asset; }
+        static bool Live(GameObject g) { return !g.destroyed && !g.transform.root.gameObject.asset; }
 
         /// <summary>The live objects of the running scene, in the order they were made.</summary>
-        public static List<GameObject> Objects() { return s_objects.FindAll(Live); }
+        static List<GameObject> Objects() { return s_objects.FindAll(Live); }
 
         /// <summary>Every live component of type T.</summary>
         public static List<T> FindAll<T>() where T : Component
