@@ -114,12 +114,11 @@ public class Bullet : MonoBehaviour {
                     wait();
                 }
 
-                // The horizontal bound also uses i_h as its margin, not i_w.
-                if (transform.localPosition.x > GameDatajs.i_sw / 2 + i_h)
+                if (transform.localPosition.x > GameDatajs.i_sw / 2 + i_w)
                 {
                     wait();
                 }
-                else if (transform.localPosition.x < -GameDatajs.i_sw / 2 - i_h)
+                else if (transform.localPosition.x < -GameDatajs.i_sw / 2 - i_w)
                 {
                     wait();
                 }

@@ -125,9 +125,8 @@ public class EnemyPlane : MonoBehaviour {
         collider.enabled = true;
         i_w = w;
         i_h = h;
-        // The x coordinate and the extra y offset both come from c_w. The spawn point is half the
-        // enemy height above the top edge, plus c_w.
-        transform.localPosition = new Vector3(md.c_w, GameDatajs.i_sh / 2 + i_h / 2 + md.c_w, 0);
+        // The spawn point is half the enemy height above the top edge, plus c_h.
+        transform.localPosition = new Vector3(md.c_w, GameDatajs.i_sh / 2 + i_h / 2 + md.c_h, 0);
         transform.localEulerAngles = new Vector3(0, 0, md.c_angle);
         money = md.a_money;
         prop = md.a_prop;

@@ -685,7 +685,7 @@ public class Game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Spending a life clears enemy bullets and calls beHurtLife on enemies. The loop limits, 100
+	/// Spending a life clears enemy bullets and calls beHurtLife on enemies and the boss's parts. The loop limits, 100
 	/// and 20, match the slots the pool getters hand out, so higher slots are never touched.
 	/// </summary>
 	void useLife(){
@@ -705,6 +705,9 @@ public class Game : MonoBehaviour {
 					c_enemyplane[i].beHurtLife();
 				}
 			}
+		}
+		if (c_boss != null) {
+			foreach (BossPart part in c_boss.c_bossPart) part.beHurtLife();
 		}
 	}
 	/**
@@ -1778,12 +1781,12 @@ public class Game : MonoBehaviour {
 	 */
 
 	public int Get_bomb_effect(){
-		// A slot is free while its frame counter is 0. It is created with the prop prefab and only
-		// claimed once the caller sets the counter.
+		// A slot is free while its frame counter is 0. It is only claimed once the caller sets the
+		// counter.
 		for(int i = 0;i < 20 ;i ++){
 			if(in_bomb_effect[i] == 0){
 				if(g_bomb_effect[i] == null){
-					g_bomb_effect[i] = Instantiate(gf_prop) as GameObject;
+					g_bomb_effect[i] = Instantiate(gf_bomb_effect) as GameObject;
 					g_bomb_effect[i].name = "bomb_effect0";
 					g_bomb_effect[i].transform.parent = g_enemy_effect_father.transform;
 					g_bomb_effect[i].transform.localPosition = v_wait;

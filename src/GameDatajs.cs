@@ -305,6 +305,7 @@ public static  class  GameDatajs
 					else{
 						s_power=cc.AddMinutes(a2).ToString();
 						PlayerPrefs.SetString("s_power",s_power);
+						PlayerPrefs.SetInt("i_power",i_power);
 					}
 				}
 			}else{
@@ -341,6 +342,7 @@ public static  class  GameDatajs
 					else{
 						s_power=cc.AddMinutes(a2).ToString();
 						PlayerPrefs.SetString("s_power",s_power);
+						PlayerPrefs.SetInt("i_power",i_power);
 					}
 				}
 				cc=System.DateTime.Parse(s_power);
@@ -376,6 +378,7 @@ public static  class  GameDatajs
 				else{
 					s_power=cc.AddMinutes(a2).ToString();
 					PlayerPrefs.SetString("s_power",s_power);
+					PlayerPrefs.SetInt("i_power",i_power);
 				}
 			}
 		}

@@ -1635,7 +1635,7 @@ public class Menujs : MonoBehaviour {
         upMoneyLv(cns_uplevel_hit, GameDatajs.i_lv_hit, cns_upname_hit);
         upMoneyLv(cns_uplevel_big, GameDatajs.i_lv_big, cns_upname_big);
 
-        GameDatajs.show_shop_money(cns_upmoney, GameDatajs.buyGetMoney(0));
+        GameDatajs.show_shop_money(cns_upmoney, GameDatajs.buyGetMoney(i_up_item));
 
         upDescription();
     }

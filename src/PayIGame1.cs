@@ -127,10 +127,10 @@ public class PayIGame1 : PayBase {
 			Debug.LogError("m_payCode != payCode! m_payCode:" + c_payCode + " payCode:" + payCode);
 		}
 		
-		int itemId = 0;
+		int itemId = c_payCode == payCode ? (int)m_payCode : 0;
 		foreach (int payItemId in s_payCodes.Keys) {
 			string pCode = s_payCodes[payItemId];
-			if (pCode == payCode) {
+			if (itemId == 0 && pCode == payCode) {
 				itemId = payItemId;
 				break;
 			}

@@ -85,6 +85,11 @@ public class PayObject : MonoBehaviour
         }
     }
 
+    void OnApplicationQuit()
+    {
+        TalkingDataSDK.OnDestory();
+    }
+
     public static int GetCurChannelType()
     {
         int type = 0;
