@@ -3,6 +3,7 @@
 // frames, and passes typed input on (the commands of ../shared/PLAN.md, one a line).
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using com.unity3d.player;
 using UnityEngine;
@@ -69,7 +70,8 @@ public class Host
                 Engine.keysNext.Add((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
                 break;
             case "send":
-                UnityPlayer.UnitySendMessage("GameContraller", w[1], w.Length > 2 ? string.Join(" ", w, 2, w.Length - 2) : "");
+                if (w[1] == "PayResult") Console.WriteLine("refused: billing answers come from the billing stand-in alone");
+                else UnityPlayer.UnitySendMessage("GameContraller", w[1], w.Length > 2 ? string.Join(" ", w, 2, w.Length - 2) : "");
                 break;
             case "state":
                 Console.WriteLine(State());
@@ -80,9 +82,12 @@ public class Host
         }
     }
 
+    /// <summary>Clicks a button shown on the screen (640 x 960 under the UI Root's scale).</summary>
     static void Click(Component button, string line)
     {
+        Vector3 at = button == null ? Vector3.zero : button.transform.position;
         if (button == null) Console.WriteLine("no such button: " + line);
+        else if (Math.Abs(at.x) > 320f * uiScale || Math.Abs(at.y) > 480f * uiScale) Console.WriteLine("not on the screen: " + line);
         else Engine.Send(button.gameObject, "OnClick", null);
     }
 
@@ -129,10 +134,16 @@ public class Host
         return box;
     }
 
-    /// <summary>A button that runs target's public method when clicked.</summary>
+    /// <summary>A button on an object of its own under parent that runs target's public method when clicked.</summary>
     static UIButton Button(Transform parent, MonoBehaviour target, string method)
     {
-        UIButton b = (parent == target.transform ? parent.gameObject : Make(method, parent)).AddComponent<UIButton>();
+        return Button(Make(method, parent), target, method);
+    }
+
+    /// <summary>Makes g, an object that holds no other button, a button that runs target's public method.</summary>
+    static UIButton Button(GameObject g, MonoBehaviour target, string method)
+    {
+        UIButton b = g.AddComponent<UIButton>();
         b.onClick.Add(new EventDelegate { target = target, methodName = method });
         return b;
     }
@@ -143,7 +154,7 @@ public class Host
         pressed p = Make(bt + " " + nb, parent).AddComponent<pressed>();
         p.b_t = bt;
         p.i_b = nb;
-        Button(p.transform, p, "press");
+        Button(p.gameObject, p, "press");
         return p;
     }
 
@@ -155,11 +166,13 @@ public class Host
     /// <summary>
     /// Fills each public field of a script that names an engine object and is still empty with
     /// a blank one: a child object with that component (itself filled), a clip or a texture.
-    /// Arrays keep their declared length.
+    /// Arrays keep their declared length. A transform t_X is the object of the script's cns_X or
+    /// c_X where it has one of the same shape.
     /// </summary>
     static void Fill(Component c)
     {
-        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+        FieldInfo[] fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
+        foreach (FieldInfo f in fields.OrderBy(f => f.FieldType == typeof(Transform) || f.FieldType == typeof(Transform[])))
         {
             if (typeof(UIWidget).IsAssignableFrom(f.DeclaringType)) continue;
             Type t = f.FieldType;
@@ -168,14 +181,24 @@ public class Host
                 Array a = (Array)f.GetValue(c);
                 for (int i = 0; a != null && i < a.Length; i++)
                 {
-                    if (a.GetValue(i) == null) a.SetValue(Blank(t.GetElementType(), f.Name + i, c.transform), i);
+                    if (a.GetValue(i) == null) a.SetValue(Same(c, f, i) ?? Blank(t.GetElementType(), f.Name + i, c.transform), i);
                 }
             }
             else if (typeof(Object).IsAssignableFrom(t) && f.GetValue(c) == null)
             {
-                f.SetValue(c, Blank(t, f.Name, c.transform));
+                f.SetValue(c, Same(c, f, 0) ?? Blank(t, f.Name, c.transform));
             }
         }
+    }
+
+    /// <summary>The transform of the component that the transform field t_X names, if any.</summary>
+    static Transform Same(Component c, FieldInfo f, int i)
+    {
+        if (!f.Name.StartsWith("t_") || f.FieldType.GetElementType() != typeof(Transform) && f.FieldType != typeof(Transform)) return null;
+        FieldInfo p = c.GetType().GetField("cns_" + f.Name[2..]) ?? c.GetType().GetField("c_" + f.Name[2..]);
+        if (p == null || p.FieldType.IsArray != f.FieldType.IsArray) return null;
+        Component same = (Component)(p.GetValue(c) is Array a ? a.GetValue(i) : p.GetValue(c));
+        return same == null ? null : same.transform;
     }
 
     static Object Blank(Type t, string name, Transform parent)
@@ -194,7 +217,7 @@ public class Host
     {
         MessageShow m = Make("MessageShow", parent).AddComponent<MessageShow>();
         Fill(m);
-        Button(m.transform, m, "press");
+        Button(m.gameObject, m, "press");
         return m;
     }
 
@@ -219,6 +242,8 @@ public class Host
         Fill(m);
         for (int i = 0; i < m.cnb_chose_planes.Length; i++) m.cnb_chose_planes[i].normalSprite = "chose_plane" + i + "0";
         foreach (UIButton b in m.cnb_upbutton) b.normalSprite = "up_levelbed";
+        // The level map's marks, from the bottom up in rows of three.
+        for (int i = 0; i < m.t_choselevel.Length; i++) m.t_choselevel[i].localPosition = new Vector3((i % 3 - 1) * 180f, i / 3 * 200f - 300f, 0f);
         m.t_have_name0.gameObject.AddComponent<UISprite>();
         m.t_have_name1.gameObject.AddComponent<UISprite>();
 
@@ -229,7 +254,7 @@ public class Host
         Pressed(bibi.transform, BUT.PAY_BIBI, 0);
         Wait close = Make("Wait", m.t_prompt, 200f, 200f).AddComponent<Wait>();
         close.t_aim = m.t_prompt;
-        Button(close.transform, close, "press");
+        Button(close.gameObject, close, "press");
         Message(root.transform);
 
         Button(m.t_everyday, m, "PressEveryDay");
@@ -347,7 +372,7 @@ public class Host
         Box(grab.t_grabTrail.gameObject, 40f, 40f);
         grab.t_all1 = Make("t_all1", grab.transform).transform;
         Fill(grab);
-        foreach (Transform t in new[] { grab.t_show, grab.t_power, grab.t_timer, grab.t_lose, grab.t_win, grab.cns_power.transform }) t.parent = grab.t_all1;
+        foreach (Transform t in new[] { grab.t_show, grab.t_power, grab.t_timer, grab.t_lose, grab.t_win }) t.parent = grab.t_all1;
         game.c_grab = grab;
 
         Fill(game);

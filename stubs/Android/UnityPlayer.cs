@@ -64,6 +64,9 @@ namespace com.unity3d.player
                 s_orders++;
                 result["fun_name"] = "OnOrderSuccess";
                 result["orderID"] = "order" + s_orders;
+                result["tradeID"] = result["orderID"];
+                result["orderType"] = "0";
+                result["leftDay"] = "0";
             }
             else
             {

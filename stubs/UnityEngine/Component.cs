@@ -10,7 +10,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return _gameObject; } internal set { _gameObject = value; } }
         public Transform transform { get { return _gameObject.transform; } }
         public Collider collider { get { return _gameObject.collider; } }
-        public Rigidbody rigidbody { get { return _gameObject.rigidbody; } }
         public override string name { get { return _gameObject.name; } set { _gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return _gameObject.GetComponent<T>(); }

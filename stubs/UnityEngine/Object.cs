@@ -19,10 +19,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-        public override bool Equals(object other) { return ReferenceEquals(this, other); }
-
-        public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-
         /// <summary>Copies a GameObject with its children and components.</summary>
         public static Object Instantiate(Object original) { return Engine.Copy((GameObject)original); }
 
