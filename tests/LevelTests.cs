@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using com.unity3d.player;
 using UnityEngine;
 using Xunit;
@@ -18,13 +19,11 @@ public class LevelTests
     }
 
     [Fact]
-    public void LevelIsPlayedThroughItsBossToTheNextMap()
+    public void PauseHoldsThePlayUntilACountdownEnds()
     {
         using Play p = new Play();
         p.StartLevel();
         Game game = Play.One<Game>();
-        Assert.Contains("scene=2 state=gamerun mode=level", p.State);
-
         p.Do("click Game.Pause", "wait 50");
         Assert.Contains("state=pause", p.State);
         Assert.False(Play.One<UIDragObject>().enabled);
@@ -37,13 +36,29 @@ public class LevelTests
         p.Do("wait 41");
         Assert.Contains("state=gamerun", p.State);
         Assert.True(Play.One<UIDragObject>().enabled);
+    }
+
+    [Fact]
+    public void LevelIsPlayedThroughItsBossToTheNextMap()
+    {
+        using Play p = new Play();
+        p.StartLevel(0);
+        for (int i = 0; i < 300 && Engine.scene != 2; i++) p.Do("wait 1");
+        Game game = Play.One<Game>();
+        // The first enemies come in from above the top of the screen.
+        p.Fight(300, () => Engine.FindAll<EnemyPlane>().Exists(e => e.alive));
+        Assert.All(Engine.FindAll<EnemyPlane>().FindAll(e => e.alive), e => Assert.True(e.transform.localPosition.y > GameDatajs.i_sh / 2, e.transform.localPosition + " " + e.name));
+        Assert.Contains("scene=2 state=gamerun mode=level", p.State);
 
         // Group d alone fires at gun level 0; the gun prop raises the level and group a joins.
+        p.Do("wait 20");
         Assert.True(Alive("play_0_bullet_0"));
         Assert.False(Alive("play_0_bullet_3"));
         p.Fight(3000, () => GameDatajs.i_gunmy_level == 1);
         Assert.Contains("hurt=12 ", p.State);
         Assert.Contains(GameDatajs.in_kill, k => k > 0);
+        Assert.Contains(Engine.FindAll<UISprite>(), s => s.name == "bomb_effect0");
+        Assert.DoesNotContain(Engine.FindAll<Prop>(), x => x.name == "bomb_effect0");
         p.Fight(100, () => Alive("play_0_bullet_3"));
 
         // The max-gun prop brings big mode and its beam for i_v_big seconds.
@@ -56,6 +71,12 @@ public class LevelTests
 
         // The map's last row brings boss 0; shooting its parts beats it.
         p.Fight(6000, () => BossIn("boss0"));
+        // A life spent in the fight hurts every part four times a bullet's hurt.
+        BossPart[] parts = Engine.FindAll<BossPart>().FindAll(b => b.alive).ToArray();
+        int livesBefore = GameDatajs.i_my_life;
+        int[] hp = null;
+        p.Fight(3000, () => GameDatajs.i_my_life < livesBefore || (hp = Array.ConvertAll(parts, b => b.hp)) == null, () => Play.Target() ?? p.Man.localPosition);
+        for (int i = 0; i < parts.Length; i++) Assert.True(hp[i] <= 0 || parts[i].hp <= hp[i] - 4 * GameDatajs.i_hurt, parts[i].hp + " of " + hp[i]);
         p.Fight(6000, () => GameDatajs.game_state == GAMESTATE.level);
         Assert.All(Engine.FindAll<BossPart>(), b => Assert.False(b.alive));
 
@@ -122,5 +143,16 @@ public class LevelTests
         p.Fight(6000, () => Play.One<Boss>().transform.localPosition == GameDatajs.v_wait);
         Assert.Contains("state=gamerun", p.State);
         p.Fight(1500, () => BossIn("boss1"));
+    }
+
+    [Fact]
+    public void ABulletIsParkedOnceItsWidthIsPastTheSide()
+    {
+        using Play p = new Play();
+        p.StartLevel();
+        Bullet b = Engine.FindAll<Bullet>().Find(x => x.alive);
+        b.set_bullet(new Vector3(GameDatajs.i_sw / 2 + 20, 0, 0), Vector3.zero, 0f, 10f, 400f, 0f, 0);
+        p.Do("wait 1");
+        Assert.False(b.alive);
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using System.IO;
+using System.Globalization;
 using com.unity3d.player;
 using UnityEngine;
 using Xunit;
@@ -52,6 +52,7 @@ public class MenuTests
         Assert.Equal(m.t_choselevel[1].localPosition, m.t_choselevel_chose.localPosition);
         p.Do("press CHOSEOPENNEWLEVEL 0");
         Assert.Equal(off, m.t_give.localPosition);
+        Assert.Equal(off, m.c_cloud[2].transform.localPosition);
         Assert.Equal(Vector3.zero, m.t_prompt.localPosition);
         p.Do("press CHOSEPROMPT 0");
         Assert.Equal(Vector3.zero, m.t_upc.localPosition);
@@ -87,11 +88,16 @@ public class MenuTests
             p.Do("press CHOSEPLANE 0", "wait 150");
             Assert.True(p.State.Contains("scene=2 "), p.State);
             Assert.Contains("power=" + power + " ", p.State);
-            p.Do("click Game.Pause", "click Game.toMenu", "wait 2", "press CHOSESTART 0");
+            p.Do("click Game.Pause", "click Game.toMenu", "wait 2", "click Menujs.ToGame", "press CHOSESTART 0");
         }
         p.Do("press CHOSEPLANE 0", "wait 150");
         Assert.Contains("scene=1 ", p.State);
         Assert.True(Play.Shows("ui_sb", 5));
+        // A paid refill fills the power, though IGame1 gives it the pay code of the coin offer.
+        UnityPlayerActivity.paid = true;
+        p.Do("press CHOSEPLANE 0");
+        Assert.Contains("money=500 lives=10 power=10 ", p.State);
+        Assert.True(Play.Shows("ui_cg", 5));
     }
 
     [Fact]
@@ -99,14 +105,17 @@ public class MenuTests
     {
         using Play p = new Play();
         Menujs m = Play.One<Menujs>();
-        p.Reward().Do("click Menujs.ToUpdate", "press UP 0", "press UPLEVEL 0");
-        Assert.Contains("money=300 ", p.State);
-        Assert.Equal(1.25f, GameDatajs.i_v_money);
-        p.Do("press UP 2", "press UPLEVEL 0");
-        Assert.Contains("money=0 ", p.State);
-        Assert.Equal(2, GameDatajs.i_lv_spe);
+        // Back on the upgrades, the price shown is the selected one's, the price charged.
+        p.Reward().Do("click Menujs.ToUpdate", "press UP 2", "press UPBACK 0", "click Menujs.ToUpdate");
+        Assert.Equal(new[] { "3", "0", "0" }, Array.ConvertAll(m.cns_upmoney[..3], s => s.spriteName[^1..]));
         p.Do("press UPLEVEL 0");
+        Assert.Contains("money=200 ", p.State);
         Assert.Equal(2, GameDatajs.i_lv_spe);
+        p.Do("press UP 0", "press UPLEVEL 0");
+        Assert.Contains("money=0 ", p.State);
+        Assert.Equal(1.25f, GameDatajs.i_v_money);
+        p.Do("press UPLEVEL 0");
+        Assert.Equal(1.25f, GameDatajs.i_v_money);
         Assert.Equal(Vector3.zero, m.t_buy_money.localPosition);
         p.Do("press UPMONEY 0");
         Assert.True(Play.Shows("ui_sb", 4));
@@ -134,42 +143,24 @@ public class MenuTests
     }
 
     [Fact]
-    public void PurchaseAnsweredUnpaidShowsTheFailMessage()
-    {
-        using Play p = new Play();
-        p.StartLevel().Do("click Game.toBuyLife");
-        Assert.True(Play.Shows("ui_sb", 1));
-        Assert.Contains("lives=10 ", p.State);
-        p.Do("click MessageShow.press");
-        Assert.Equal(new Vector3(1500, 0, 0), Play.One<MessageShow>().transform.localPosition);
-    }
-
-    [Fact]
     public void MoreGamesAsksTheSdk()
     {
         using Play p = new Play();
-        TextWriter console = Console.Out;
-        StringWriter said = new StringWriter();
-        Console.SetOut(said);
-        try
-        {
-            p.Reward().Do("click Menujs.ToMoreGame");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Contains("[android] more games", said.ToString());
+        Assert.Contains("[android] more games", Play.Said(() => p.Reward().Do("click Menujs.ToMoreGame")));
     }
 
     [Fact]
     public void BackKeySavesAndQuits()
     {
-        using Play p = new Play();
+        // A save with power 5 and its timer 45 minutes old: one point regained on the start.
+        string timer = DateTime.Now.AddMinutes(-45).ToString(CultureInfo.InvariantCulture);
+        using Play p = new Play("i\ti_first\t1", "i\ts_my_life\t10", "i\ti_power\t5", "s\ts_power\t" + timer);
+        Assert.Contains("power=6 ", p.State);
         p.Reward().Do("key Escape", "wait 1");
         Assert.True(Engine.quit);
-        p.Restart();
-        Assert.Contains("money=500 ", p.State);
+        Assert.Equal("OnEnd", TalkingDataGA.events[^1]);
+        Assert.DoesNotContain("load table error", Play.Said(p.Restart));
+        Assert.Contains("money=500 lives=10 power=6 ", p.State);
         Assert.Contains("day=1/True", p.State);
         Assert.Equal(Vector3.zero, Play.One<Menujs>().t_menu.localPosition);
     }

@@ -51,10 +51,27 @@ public class Play : IDisposable
     /// <summary>Takes the daily reward and waits for its panel to go.</summary>
     public Play Reward() { return Do("wait 40", "click Menujs.PressEveryDay", "wait 120"); }
 
-    /// <summary>From the menu into the first map with the first plane.</summary>
-    public Play StartLevel()
+    /// <summary>From the menu into the first map with the first plane, then frames of play.</summary>
+    public Play StartLevel(int frames = 150)
     {
-        return Reward().Do("click Menujs.ToGame", "press CHOSESTART 0", "press CHOSE 0", "press CHOSEPLANE 0", "wait 150");
+        return Reward().Do("click Menujs.ToGame", "press CHOSESTART 0", "press CHOSE 0", "press CHOSEPLANE 0", "wait " + frames);
+    }
+
+    /// <summary>What the game prints while it does something.</summary>
+    public static string Said(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter said = new StringWriter();
+        Console.SetOut(said);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return said.ToString();
     }
 
     public Transform Man { get { return GameObject.Find("t_man").transform; } }

@@ -34,28 +34,49 @@ public class SlipTests
         }
     }
 
-    [Fact]
-    public void OppoChargesAreReportedAsOppo()
+    /// <summary>Plays paid with one channel's pay codes, as on a phone with that channel's build.</summary>
+    static void PaidOn(PayBase.PayChannel channel, Action init, Action play)
     {
-        using Play p = new Play();
-        p.Reward().Do("click Menujs.ToShoping");
-        // One channel's pay codes a run: as on a phone with the Oppo build.
         FieldInfo[] codes = typeof(PayBase).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.Name.StartsWith("s_payCode")).ToArray();
         foreach (FieldInfo f in codes) f.SetValue(null, null);
         try
         {
-            PayObject.m_curPayChannel = PayBase.PayChannel.PC_OPPO;
-            PayOppo.init();
+            PayObject.m_curPayChannel = channel;
+            init();
             UnityPlayerActivity.paid = true;
-            p.Do("press SHOP 2");
-            Assert.Contains("money=10500 ", p.State);
-            Assert.EndsWith(" 1005 2 CNY 1 Oppo", LastCharge());
+            play();
         }
         finally
         {
             foreach (FieldInfo f in codes) f.SetValue(null, null);
             PayObject.m_curPayChannel = PayBase.PayChannel.PC_IGAME1;
         }
+    }
+
+    [Fact]
+    public void OppoChargesAreReportedAsOppo()
+    {
+        using Play p = new Play();
+        p.Reward().Do("click Menujs.ToShoping");
+        PaidOn(PayBase.PayChannel.PC_OPPO, PayOppo.init, () =>
+        {
+            p.Do("press SHOP 2");
+            Assert.Contains("money=10500 ", p.State);
+            Assert.EndsWith(" 1005 2 CNY 1 Oppo", LastCharge());
+        });
+    }
+
+    [Fact]
+    public void MmPaidOrdersAreGranted()
+    {
+        using Play p = new Play();
+        p.Reward().Do("click Menujs.ToShoping");
+        PaidOn(PayBase.PayChannel.PC_YDMM, PayYDMM.init, () =>
+        {
+            p.Do("press SHOP 2");
+            Assert.Contains("money=10500 ", p.State);
+            Assert.EndsWith(" 30000883723805 2 CNY 1 YDMM", LastCharge());
+        });
     }
 
     [Fact]
