@@ -85,9 +85,8 @@ public class Host
     /// <summary>Clicks a button shown on the screen (640 x 960 under the UI Root's scale).</summary>
     static void Click(Component button, string line)
     {
-        Vector3 at = button == null ? Vector3.zero : button.transform.position;
         if (button == null) Console.WriteLine("no such button: " + line);
-        else if (Math.Abs(at.x) > 320f * uiScale || Math.Abs(at.y) > 480f * uiScale) Console.WriteLine("not on the screen: " + line);
+        else if (Math.Abs(button.transform.position.x) > 320f * uiScale || Math.Abs(button.transform.position.y) > 480f * uiScale) Console.WriteLine("not on the screen: " + line);
         else Engine.Send(button.gameObject, "OnClick", null);
     }
 

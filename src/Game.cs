@@ -685,8 +685,9 @@ public class Game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Spending a life clears enemy bullets and calls beHurtLife on enemies and the boss's parts. The loop limits, 100
-	/// and 20, match the slots the pool getters hand out, so higher slots are never touched.
+	/// Spending a life clears enemy bullets and calls beHurtLife on enemies and the boss's parts.
+	/// The loop limits, 100 and 20, match the slots the pool getters hand out, so higher slots are
+	/// never touched.
 	/// </summary>
 	void useLife(){
 		GameDatajs.SoundMyLife ();

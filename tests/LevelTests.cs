@@ -75,7 +75,12 @@ public class LevelTests
         BossPart[] parts = Engine.FindAll<BossPart>().FindAll(b => b.alive).ToArray();
         int livesBefore = GameDatajs.i_my_life;
         int[] hp = null;
-        p.Fight(3000, () => GameDatajs.i_my_life < livesBefore || (hp = Array.ConvertAll(parts, b => b.hp)) == null, () => Play.Target() ?? p.Man.localPosition);
+        p.Fight(3000, () =>
+        {
+            if (GameDatajs.i_my_life < livesBefore) return true;
+            hp = Array.ConvertAll(parts, b => b.hp);
+            return false;
+        }, () => Play.Target() ?? p.Man.localPosition);
         for (int i = 0; i < parts.Length; i++) Assert.True(hp[i] <= 0 || parts[i].hp <= hp[i] - 4 * GameDatajs.i_hurt, parts[i].hp + " of " + hp[i]);
         p.Fight(6000, () => GameDatajs.game_state == GAMESTATE.level);
         Assert.All(Engine.FindAll<BossPart>(), b => Assert.False(b.alive));

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Reflection;
 using com.unity3d.player;
@@ -34,49 +33,31 @@ public class SlipTests
         }
     }
 
-    /// <summary>Plays paid with one channel's pay codes, as on a phone with that channel's build.</summary>
-    static void PaidOn(PayBase.PayChannel channel, Action init, Action play)
+    [Theory]
+    [InlineData(PayBase.PayChannel.PC_OPPO, " 1005 2 CNY 1 Oppo")]
+    [InlineData(PayBase.PayChannel.PC_YDMM, " 30000883723805 2 CNY 1 YDMM")]
+    public void PaidOrdersOnAChannelAreGrantedAndReportedAsIt(PayBase.PayChannel channel, string charge)
     {
+        using Play p = new Play();
+        p.Reward().Do("click Menujs.ToShoping");
+        // One channel's pay codes a run: as on a phone with that channel's build.
         FieldInfo[] codes = typeof(PayBase).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.Name.StartsWith("s_payCode")).ToArray();
         foreach (FieldInfo f in codes) f.SetValue(null, null);
         try
         {
             PayObject.m_curPayChannel = channel;
-            init();
+            if (channel == PayBase.PayChannel.PC_OPPO) PayOppo.init();
+            else PayYDMM.init();
             UnityPlayerActivity.paid = true;
-            play();
+            p.Do("press SHOP 2");
+            Assert.Contains("money=10500 ", p.State);
+            Assert.EndsWith(charge, LastCharge());
         }
         finally
         {
             foreach (FieldInfo f in codes) f.SetValue(null, null);
             PayObject.m_curPayChannel = PayBase.PayChannel.PC_IGAME1;
         }
-    }
-
-    [Fact]
-    public void OppoChargesAreReportedAsOppo()
-    {
-        using Play p = new Play();
-        p.Reward().Do("click Menujs.ToShoping");
-        PaidOn(PayBase.PayChannel.PC_OPPO, PayOppo.init, () =>
-        {
-            p.Do("press SHOP 2");
-            Assert.Contains("money=10500 ", p.State);
-            Assert.EndsWith(" 1005 2 CNY 1 Oppo", LastCharge());
-        });
-    }
-
-    [Fact]
-    public void MmPaidOrdersAreGranted()
-    {
-        using Play p = new Play();
-        p.Reward().Do("click Menujs.ToShoping");
-        PaidOn(PayBase.PayChannel.PC_YDMM, PayYDMM.init, () =>
-        {
-            p.Do("press SHOP 2");
-            Assert.Contains("money=10500 ", p.State);
-            Assert.EndsWith(" 30000883723805 2 CNY 1 YDMM", LastCharge());
-        });
     }
 
     [Fact]
