@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -26,45 +25,34 @@ public class EffectTests
         Assert.Empty(Engine.exceptions);
     }
 
-    /// <summary>Plays until seen, frame by frame, and says whether it was.</summary>
-    static bool Seen(Play p, int frames, Func<bool> seen)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            if (seen()) return true;
-            p.Do("wait 1");
-        }
-        return seen();
-    }
-
     [Fact]
     public void ScreenEffectsRunInTheMenuAndInPlay()
     {
         using Play p = new Play();
         // Bibi shows each frame 0.22 s (11 frames); the level mark's alpha falls and comes back.
         UISprite bibi = Play.One<Bibi>().cns_bibi;
-        Assert.True(Seen(p, 30, () => bibi.spriteName == "menu_bibi1"));
+        Assert.True(p.Seen(30, () => bibi.spriteName == "menu_bibi1"));
         p.Do("wait 10");
         Assert.Equal("menu_bibi1", bibi.spriteName);
         p.Do("wait 1");
         Assert.Equal("menu_bibi0", bibi.spriteName);
         UISprite chose = Play.One<LevelChose>().cns_chose;
-        Assert.True(Seen(p, 60, () => chose.alpha < 0.5f));
-        Assert.True(Seen(p, 60, () => chose.alpha >= 1f));
+        Assert.True(p.Seen(60, () => chose.alpha < 0.5f));
+        Assert.True(p.Seen(60, () => chose.alpha >= 1f));
 
         // The gun's first level-up runs the rings to their end; big mode's sprite pulses.
         p.StartLevel(0);
-        Assert.True(Seen(p, 300, () => Engine.scene == 2));
+        Assert.True(p.Seen(300, () => Engine.scene == 2));
         UpEffect rings = Play.One<Game>().c_man_upeffect;
         Assert.Equal(0, rings.i_step);
         p.Fight(3000, () => GameDatajs.i_gunmy_level == 1);
         Assert.InRange(rings.i_step, 1, 2);
-        Assert.True(Seen(p, 30, () => rings.cns_2.enabled));
-        Assert.True(Seen(p, 100, () => rings.i_step == 6 && !rings.cns_2.enabled));
+        Assert.True(p.Seen(30, () => rings.cns_2.enabled));
+        Assert.True(p.Seen(100, () => rings.i_step == 6 && !rings.cns_2.enabled));
         p.Fight(3000, () => GameDatajs.b_bignow);
         UISprite big = Play.One<BigShow>().cns_big;
-        Assert.True(Seen(p, 20, () => big.alpha < 0.3f));
-        Assert.True(Seen(p, 20, () => big.alpha >= 1f));
+        Assert.True(p.Seen(20, () => big.alpha < 0.3f));
+        Assert.True(p.Seen(20, () => big.alpha >= 1f));
         Assert.True(GameDatajs.b_bignow);
     }
 }

@@ -43,7 +43,7 @@ public class LevelTests
     {
         using Play p = new Play();
         p.StartLevel(0);
-        for (int i = 0; i < 300 && Engine.scene != 2; i++) p.Do("wait 1");
+        Assert.True(p.Seen(300, () => Engine.scene == 2));
         Game game = Play.One<Game>();
         // The first enemies come in from above the top of the screen.
         p.Fight(300, () => Engine.FindAll<EnemyPlane>().Exists(e => e.alive));

@@ -84,6 +84,13 @@ public class Play : IDisposable
             && (item == 0 || m.t_content[item].localPosition == new Vector3(0, -480, 0));
     }
 
+    /// <summary>Plays frame by frame until seen, at most frames, and says whether it was.</summary>
+    public bool Seen(int frames, Func<bool> seen)
+    {
+        for (int i = 0; i < frames && !seen(); i++) Do("wait 1");
+        return seen();
+    }
+
     /// <summary>Plays frame by frame, dragging the plane a little each frame toward aim (else Aim).</summary>
     public Play Fight(int frames, Func<bool> until, Func<Vector3> aim = null)
     {
