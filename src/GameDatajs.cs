@@ -303,7 +303,7 @@ public static  class  GameDatajs
 					if(i_power>i_power_max)
 						i_power=i_power_max;
 					else{
-						s_power=cc.AddMinutes(a2).ToString();
+						s_power=cc.AddMinutes(a3*i_power_step).ToString();
 						PlayerPrefs.SetString("s_power",s_power);
 						PlayerPrefs.SetInt("i_power",i_power);
 					}
@@ -339,11 +339,9 @@ public static  class  GameDatajs
 					i_power+=a3;
 					if(i_power>i_power_max)
 						i_power=i_power_max;
-					else{
-						s_power=cc.AddMinutes(a2).ToString();
-						PlayerPrefs.SetString("s_power",s_power);
-						PlayerPrefs.SetInt("i_power",i_power);
-					}
+					s_power=cc.AddMinutes(a3*i_power_step).ToString();
+					PlayerPrefs.SetString("s_power",s_power);
+					PlayerPrefs.SetInt("i_power",i_power);
 				}
 				cc=System.DateTime.Parse(s_power);
 				System.DateTime c=cc.AddMinutes(i_power_step);
@@ -376,7 +374,7 @@ public static  class  GameDatajs
 				if(i_power>i_power_max)
 					i_power=i_power_max;
 				else{
-					s_power=cc.AddMinutes(a2).ToString();
+					s_power=cc.AddMinutes(a3*i_power_step).ToString();
 					PlayerPrefs.SetString("s_power",s_power);
 					PlayerPrefs.SetInt("i_power",i_power);
 				}

@@ -156,6 +156,8 @@ public class MenuTests
         string timer = DateTime.Now.AddMinutes(-45).ToString(CultureInfo.InvariantCulture);
         using Play p = new Play("i\ti_first\t1", "i\ts_my_life\t10", "i\ti_power\t5", "s\ts_power\t" + timer);
         Assert.Contains("power=6 ", p.State);
+        // The timer moves on by the half hour regained, keeping the 15 minutes toward the next.
+        Assert.Equal(DateTime.Parse(timer, CultureInfo.InvariantCulture).AddMinutes(30), DateTime.Parse(PlayerPrefs.GetString("s_power")));
         p.Reward().Do("key Escape", "wait 1");
         Assert.True(Engine.quit);
         Assert.Equal("OnEnd", TalkingDataGA.events[^1]);
@@ -163,5 +165,10 @@ public class MenuTests
         Assert.Contains("money=500 lives=10 power=6 ", p.State);
         Assert.Contains("day=1/True", p.State);
         Assert.Equal(Vector3.zero, Play.One<Menujs>().t_menu.localPosition);
+        // Hours later, the menu's countdown fills the power to its top and keeps it.
+        GameDatajs.s_power = DateTime.Now.AddMinutes(-200).ToString();
+        p.Do("wait 60");
+        Assert.Contains("power=10 ", p.State);
+        Assert.Equal(10, PlayerPrefs.GetInt("i_power"));
     }
 }
