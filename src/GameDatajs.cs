@@ -249,10 +249,12 @@ public static  class  GameDatajs
 		f_my_money=PlayerPrefs.GetFloat(s_my_money);
 		i_everyday=PlayerPrefs.GetInt("i_everyday");
 		int a1=PlayerPrefs.GetInt("i_everyday_day");
+		//a1: the day the reward was taken, counted in days since year 1
+		int today=(int)(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerDay);
 		if(a1!=0){
-			if(System.DateTime.Now.AddDays(-1).Day==a1){
+			if(today-1==a1){
 				b_everyday=false;
-			}else if(System.DateTime.Now.Day==a1){
+			}else if(today==a1){
 				b_everyday=true;
 			}else{
 				b_everyday=false;
@@ -397,7 +399,7 @@ public static  class  GameDatajs
 		return false;
 	}
 	public static void everyDay(){
-		int a=System.DateTime.Now.Day;
+		int a=(int)(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerDay);
 		PlayerPrefs.SetInt("i_everyday_day",a);
 		b_everyday=true;
 		if(i_everyday==0){
@@ -943,6 +945,7 @@ public static  class  GameDatajs
 					for(int k=0;k<linedata.Length;k++){
 						line.AddKeyValue(ss[k],linedata[k]);
 					}
+					tab.AddLine(linedata[0],line);
 				}
 			}
 		}catch (System.Exception ex){
