@@ -176,9 +176,9 @@ public class GameContraljs:MonoBehaviour
 	
 	public void SoundOpen()
 	{
-		// Plays only when i_sound is not 0, and does not rewind, so the music resumes where it
-		// stopped.
-		if(GameDatajs.i_sound==0){return;}
+		// Like the other sounds, plays only while sound is on (i_sound 0), and does not rewind, so
+		// the music resumes where it stopped.
+		if(GameDatajs.i_sound==1){return;}
 		a_as_bg.Play();
 	}
 	
