@@ -150,6 +150,8 @@ public class Grab : MonoBehaviour {
 		t_timer.localPosition = Vector3.zero;
 		
 		cns_power.spriteName = "play_grab_power";
+		i_money = 0;
+		v3_power = new Vector3(0,1f,1f);
 		t_power.localScale = v3_power;
 		f_time = 10;
 	}

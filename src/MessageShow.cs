@@ -30,12 +30,14 @@ public class MessageShow : MonoBehaviour {
 		transform.localPosition = Vector3.zero;
 		if(i_type==0){
 			b_show = true;
+			f_time = 0;
 			t_bg.localPosition = v_wait;
 			for (var i = 1; i < t_content.Length;i++) {
 				t_content[i].localPosition = v_wait;	
 			}
 			bc_but.enabled = false;
 		}else{
+			b_show = false;
 			t_bg.localPosition = Vector3.zero;
 			for (var i = 1; i < t_content.Length;i++) {
 				t_content[i].localPosition = v_wait;	

@@ -43,6 +43,7 @@ public class Prop : MonoBehaviour {
 		p_prop = p;
 		i_w = (int)w;
 		i_h = (int)h;
+		i_allmoney = 0;
 
 		if(p_pt == PROPTYPE.prop)
 		{
