@@ -169,7 +169,7 @@ public class TalkingDataSDK {
 
     private static void onReward(JsonData data)
     {
-        double virtualAmount = (double)data["virtual_amount"]; //编辑虚拟币数量，数值可以为负
+        double virtualAmount = Convert.ToDouble(data["virtual_amount"].ToString()); //编辑虚拟币数量，数值可以为负
         string reason = (string)data["reason"]; //获取虚拟币数量奖励
         TDGAVirtualCurrency.OnReward(virtualAmount, reason);
     }
@@ -178,7 +178,7 @@ public class TalkingDataSDK {
     {
         string item = (string)data["item"]; // 物品名称
         int count =(int) data["number"]; //物品数量
-        double virtualCurrencyAmount = (double)data["virtual_currency"];
+        double virtualCurrencyAmount = Convert.ToDouble(data["virtual_currency"].ToString());
         TDGAItem.OnPurchase(item, count, virtualCurrencyAmount);
     }
 
