@@ -162,7 +162,7 @@ public static  class  GameDatajs
 
 
 	public static int i_myplane{
-		set{i_myplane_id=value+i_plane_start;i_gunmy0=value;s_myplane_name=(i_plane_start+value)+"";i_bullet_id=i_plane_start+value*mylayer;i_bullet_name_id=i_bullet_start_name+value*mylayer;}
+		set{i_myplane_id=value+i_plane_start;i_gunmy0=value;s_myplane_name=(i_plane_start+value)+"";i_bullet_id=i_plane_start+value*10;i_bullet_name_id=i_bullet_start_name+value*10;}
 		get{return i_gunmy0;}
 	}
 	public static int i_bullet_id=103001;
@@ -229,7 +229,7 @@ public static  class  GameDatajs
 		i_my_life=PlayerPrefs.GetInt(s_my_life);
 		if(i_first==0){
 			i_power=i_power_max;
-			i_my_life=mylayer;
+			i_my_life=10;
 			b_show_map=true;
 			PlayerPrefs.SetInt(s_my_life,i_my_life);
 			PlayerPrefs.SetInt("i_power",i_power);
@@ -350,10 +350,10 @@ public static  class  GameDatajs
 				System.TimeSpan t_span = (c-System.DateTime.Now);
 				int i_minu=(int)t_span.TotalMinutes;
 				int i_seco=t_span.Seconds;
-				s_time[0]=s_play_nuber[i_minu/mylayer];
-				s_time[1]=s_play_nuber[i_minu%mylayer];
-				s_time[2]=s_play_nuber[i_seco/mylayer];
-				s_time[3]=s_play_nuber[i_seco%mylayer];
+				s_time[0]=s_play_nuber[i_minu/10];
+				s_time[1]=s_play_nuber[i_minu%10];
+				s_time[2]=s_play_nuber[i_seco/10];
+				s_time[3]=s_play_nuber[i_seco%10];
 			}else{
 				s_time[0]=s_play_nuber[0];
 				s_time[1]=s_play_nuber[0];
@@ -427,7 +427,7 @@ public static  class  GameDatajs
 	//升级-------
 	public static void buyUseMoney(int a){
 		
-		if(a==0){if(i_lv_money>=GameDatajs.mylayer||i_lv_money<1){return;}
+		if(a==0){if(i_lv_money>=10||i_lv_money<1){return;}
 			UpLevel u=Get_Update_id(i_key_money);
 			if(u==null){return;}
 			int c=u.a_money[i_lv_money];
@@ -441,7 +441,7 @@ public static  class  GameDatajs
 			}else{
 				buy_money();
 			}
-		}else if(a==1){if(i_lv_life>=GameDatajs.mylayer||i_lv_life<1){return;}
+		}else if(a==1){if(i_lv_life>=10||i_lv_life<1){return;}
 			UpLevel u=Get_Update_id(i_key_life);
 			if(u==null){return;}
 			int c=u.a_money[i_lv_life];
@@ -469,7 +469,7 @@ public static  class  GameDatajs
 			}else{
 				buy_money();
 			}
-		}else if(a==3){if(i_lv_hit>=GameDatajs.mylayer||i_lv_hit<1){return;}
+		}else if(a==3){if(i_lv_hit>=10||i_lv_hit<1){return;}
 			UpLevel u=Get_Update_id(i_key_hit);
 			if(u==null){return;}
 			int c=u.a_money[i_lv_hit];
@@ -483,7 +483,7 @@ public static  class  GameDatajs
 			}else{
 				buy_money();
 			}
-		}else if(a==4){if(i_lv_big>=GameDatajs.mylayer||i_lv_big<1){return;}
+		}else if(a==4){if(i_lv_big>=10||i_lv_big<1){return;}
 			UpLevel u=Get_Update_id(i_key_big);
 			if(u==null){return;}
 			int c=u.a_money[i_lv_big];
@@ -500,12 +500,12 @@ public static  class  GameDatajs
 		}
 	}
 	public static int buyGetMoney(int a){
-		if(a==0){if(i_lv_money>=GameDatajs.mylayer||i_lv_money<1){return 0;}
+		if(a==0){if(i_lv_money>=10||i_lv_money<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_money);
 			if(u==null){return 0;}
 			int c=u.a_money[i_lv_money];
 			return c;
-		}else if(a==1){if(i_lv_life>=GameDatajs.mylayer||i_lv_life<1){return 0;}
+		}else if(a==1){if(i_lv_life>=10||i_lv_life<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_life);
 			if(u==null){return 0;}
 			int c=u.a_money[i_lv_life];
@@ -515,12 +515,12 @@ public static  class  GameDatajs
 			if(u==null){return 0;}
 			int c=u.a_money[i_lv_spe];
 			return c;
-		}else if(a==3){if(i_lv_hit>=GameDatajs.mylayer||i_lv_hit<1){return 0;}
+		}else if(a==3){if(i_lv_hit>=10||i_lv_hit<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_hit);
 			if(u==null){return 0;}
 			int c=u.a_money[i_lv_hit];
 			return c;
-		}else if(a==4){if(i_lv_big>=GameDatajs.mylayer||i_lv_big<1){return 0;}
+		}else if(a==4){if(i_lv_big>=10||i_lv_big<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_big);
 			if(u==null){return 0;}
 			int c=u.a_money[i_lv_big];
@@ -529,12 +529,12 @@ public static  class  GameDatajs
 		return 0;
 	}
 	public static float buyGetValue(int a){
-		if(a==0){if(i_lv_money>=GameDatajs.mylayer||i_lv_money<1){return 0;}
+		if(a==0){if(i_lv_money>=10||i_lv_money<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_money);
 			if(u==null){return 0;}
 			float c=u.c_level[i_lv_money]*100;
 			return c;
-		}else if(a==1){if(i_lv_life>=GameDatajs.mylayer||i_lv_life<1){return 0;}
+		}else if(a==1){if(i_lv_life>=10||i_lv_life<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_life);
 			if(u==null){return 0;}
 			float c=u.c_level[i_lv_life];
@@ -544,12 +544,12 @@ public static  class  GameDatajs
 			if(u==null){return 0;}
 			float c=u.c_level[i_lv_spe];
 			return c;
-		}else if(a==3){if(i_lv_hit>=GameDatajs.mylayer||i_lv_hit<1){return 0;}
+		}else if(a==3){if(i_lv_hit>=10||i_lv_hit<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_hit);
 			if(u==null){return 0;}
 			float c=u.c_level[i_lv_hit];
 			return c;
-		}else if(a==4){if(i_lv_big>=GameDatajs.mylayer||i_lv_big<1){return 0;}
+		}else if(a==4){if(i_lv_big>=10||i_lv_big<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_big);
 			if(u==null){return 0;}
 			float c=u.c_level[i_lv_big];
@@ -954,40 +954,40 @@ public static  class  GameDatajs
 		}
 	} 
 	public static void show_shop_life(UISprite[] us,int money){
-		if(money<mylayer){
+		if(money<10){
 			for(int i=1;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[0].spriteName=s_shop_money+money;
-		}else if(money<i_enemy_bullet_max){
+		}else if(money<100){
 			for(int i=2;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[1].enabled=true;
-			us[0].spriteName=s_shop_money+money/mylayer;
-			us[1].spriteName=s_shop_money+money%mylayer;
+			us[0].spriteName=s_shop_money+money/10;
+			us[1].spriteName=s_shop_money+money%10;
 		}
 	}
 	public static void show_shop_money(UISprite[] us,float money){
 		show_shop_money(us,(int)money);
 	}
 	public static void show_shop_money(UISprite[] us,int money){
-		if(money<mylayer){
+		if(money<10){
 			for(int i=1;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[0].spriteName=s_shop_money+money;
-		}else if(money<i_enemy_bullet_max){
+		}else if(money<100){
 			for(int i=2;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[1].enabled=true;
-			us[0].spriteName=s_shop_money+money/mylayer;
-			us[1].spriteName=s_shop_money+(money)%mylayer;
+			us[0].spriteName=s_shop_money+money/10;
+			us[1].spriteName=s_shop_money+(money)%10;
 		}else if(money<1000){
 			for(int i=3;i<us.Length;i++){
 				us[i].enabled=false;
@@ -995,9 +995,9 @@ public static  class  GameDatajs
 			us[0].enabled=true;
 			us[1].enabled=true;
 			us[2].enabled=true;
-			us[0].spriteName=s_shop_money+money/i_enemy_bullet_max;
-			us[1].spriteName=s_shop_money+(money%i_enemy_bullet_max)/mylayer;
-			us[2].spriteName=s_shop_money+(money%mylayer);
+			us[0].spriteName=s_shop_money+money/100;
+			us[1].spriteName=s_shop_money+(money%100)/10;
+			us[2].spriteName=s_shop_money+(money%10);
 		}else if(money<10000){
 			for(int i=4;i<us.Length;i++){
 				us[i].enabled=false;
@@ -1007,9 +1007,9 @@ public static  class  GameDatajs
 			us[2].enabled=true;
 			us[3].enabled=true;
 			us[0].spriteName=s_shop_money+money/1000;
-			us[1].spriteName=s_shop_money+(money%1000)/i_enemy_bullet_max;
-			us[2].spriteName=s_shop_money+(money%i_enemy_bullet_max)/mylayer;
-			us[3].spriteName=s_shop_money+(money%mylayer);
+			us[1].spriteName=s_shop_money+(money%1000)/100;
+			us[2].spriteName=s_shop_money+(money%100)/10;
+			us[3].spriteName=s_shop_money+(money%10);
 		}else if(money<100000){
 			us[5].enabled=false;
 			us[0].enabled=true;
@@ -1019,9 +1019,9 @@ public static  class  GameDatajs
 			us[4].enabled=true;
 			us[0].spriteName=s_shop_money+money/10000;
 			us[1].spriteName=s_shop_money+(money%10000)/1000;
-			us[2].spriteName=s_shop_money+(money%1000)/i_enemy_bullet_max;
-			us[3].spriteName=s_shop_money+(money%i_enemy_bullet_max)/mylayer;
-			us[4].spriteName=s_shop_money+(money%mylayer);
+			us[2].spriteName=s_shop_money+(money%1000)/100;
+			us[3].spriteName=s_shop_money+(money%100)/10;
+			us[4].spriteName=s_shop_money+(money%10);
 		}else if(money<1000000){
 			for(int i=0;i<us.Length;i++){
 				us[i].enabled=true;
@@ -1029,9 +1029,9 @@ public static  class  GameDatajs
 			us[0].spriteName=s_shop_money+money/100000;
 			us[1].spriteName=s_shop_money+(money%100000)/10000;
 			us[2].spriteName=s_shop_money+(money%10000)/1000;
-			us[3].spriteName=s_shop_money+(money%1000)/i_enemy_bullet_max;
-			us[4].spriteName=s_shop_money+(money%i_enemy_bullet_max)/mylayer;
-			us[5].spriteName=s_shop_money+(money%mylayer);
+			us[3].spriteName=s_shop_money+(money%1000)/100;
+			us[4].spriteName=s_shop_money+(money%100)/10;
+			us[5].spriteName=s_shop_money+(money%10);
 		}else{
 			money=999999;
 			for(int i=0;i<us.Length;i++){
@@ -1051,20 +1051,20 @@ public static  class  GameDatajs
 			us[0].enabled=false;
 			us[1].enabled=false;
 			us[2].enabled=false;
-		}else if(money<mylayer){
+		}else if(money<10){
 			for(int i=1;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[0].spriteName=s_up_number1+(money);
-		}else if(money<i_enemy_bullet_max){
+		}else if(money<100){
 			for(int i=2;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[1].enabled=true;
-			us[0].spriteName=NUMBERNAME.s_up_nb[money/mylayer];
-			us[1].spriteName=NUMBERNAME.s_up_nb[(money%mylayer)];
+			us[0].spriteName=NUMBERNAME.s_up_nb[money/10];
+			us[1].spriteName=NUMBERNAME.s_up_nb[(money%10)];
 		}else if(money<1000){
 			for(int i=3;i<us.Length;i++){
 				us[i].enabled=false;
@@ -1072,9 +1072,9 @@ public static  class  GameDatajs
 			us[0].enabled=true;
 			us[1].enabled=true;
 			us[2].enabled=true;
-			us[0].spriteName=NUMBERNAME.s_up_nb[money/i_enemy_bullet_max];
-			us[1].spriteName=NUMBERNAME.s_up_nb[(money%i_enemy_bullet_max)/mylayer];
-			us[2].spriteName=NUMBERNAME.s_up_nb[(money%mylayer)];
+			us[0].spriteName=NUMBERNAME.s_up_nb[money/100];
+			us[1].spriteName=NUMBERNAME.s_up_nb[(money%100)/10];
+			us[2].spriteName=NUMBERNAME.s_up_nb[(money%10)];
 		}
 		us[1].MakePixelPerfect();
 	}
@@ -1169,7 +1169,7 @@ public static  class  GameDatajs
 	public static void BuyItem2CallBack(int a){
 		if(a==0){
 			MessageShow(0,2);
-			buy_life(GameDatajs.mylayer);
+			buy_life(10);
 			give_money(80000);
 		}else{
 			MessageShow(1,2);

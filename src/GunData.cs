@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player's guns for a plane p and a gun level, read from the mygun rows: group d is the row
-/// i_plane_start + p, groups a, b and c the rows i_bullet_start + p * mylayer plus 0, 1 and 2.
+/// i_plane_start + p, groups a, b and c the rows i_bullet_start + p * 10 plus 0, 1 and 2.
 /// </summary>
 public class GunData
 {
@@ -14,7 +14,7 @@ public class GunData
 
 	GunMy Gun(int p, int level, int group)
 	{
-		int id = group < 0 ? GameDatajs.i_plane_start + p : GameDatajs.i_bullet_start + p * GameDatajs.mylayer + group;
+		int id = group < 0 ? GameDatajs.i_plane_start + p : GameDatajs.i_bullet_start + p * 10 + group;
 		GunMy g = GameDatajs.Get_gunmy_id(id);
 		g.SetLevel(level);
 		return g;
