@@ -228,9 +228,9 @@ public class Game : MonoBehaviour {
 		 * 	子弹
 		 * 
 		 */
-		g_bullet	= new GameObject[150];
-		cns_bullet	= new UISprite[150];
-		c_bullet 	= new Bullet[150];
+		g_bullet	= new GameObject[GameDatajs.i_bullet_max];
+		cns_bullet	= new UISprite[GameDatajs.i_bullet_max];
+		c_bullet 	= new Bullet[GameDatajs.i_bullet_max];
 		/**
 		 * 
 		 * 	敌人
@@ -242,7 +242,7 @@ public class Game : MonoBehaviour {
 
 		GameDatajs.i_enemy_alive = null;
 		// One alive flag per enemy slot; 20 matches the number of slots Get_enemy hands out.
-		GameDatajs.i_enemy_alive = new int[20];
+		GameDatajs.i_enemy_alive = new int[GameDatajs.i_enemy_max];
 		/**
 		 * 
 		 * 	敌人子弹
@@ -256,25 +256,25 @@ public class Game : MonoBehaviour {
 		 * 	道具
 		 * 
 		 */
-		g_prop      = new GameObject[50];
-		cns_prop	= new UISprite[50];
-		c_prop 		= new Prop[50];
+		g_prop      = new GameObject[GameDatajs.i_prop_max];
+		cns_prop	= new UISprite[GameDatajs.i_prop_max];
+		c_prop 		= new Prop[GameDatajs.i_prop_max];
 		/**
 		 * 
 		 * 	爆炸效果
 		 * 
 		 */
-		g_bomb_effect = new GameObject[20];
-		cns_bomb_effect = new UISprite[20];
-		in_bomb_effect = new int[20];
+		g_bomb_effect = new GameObject[GameDatajs.i_bomb_effect_max];
+		cns_bomb_effect = new UISprite[GameDatajs.i_bomb_effect_max];
+		in_bomb_effect = new int[GameDatajs.i_bomb_effect_max];
 		/**
 		 * 
 		 * 	子弹爆炸效果
 		 * 
 		 */
-		g_bullet_effect = new GameObject[20];
-		cns_bullet_bomb_effect = new UISprite[20];
-		in_bullet_bomb_effect = new int[20];
+		g_bullet_effect = new GameObject[GameDatajs.i_bullet_effect_max];
+		cns_bullet_bomb_effect = new UISprite[GameDatajs.i_bullet_effect_max];
+		in_bullet_bomb_effect = new int[GameDatajs.i_bullet_effect_max];
 		/**
 		 * 
 		 * 	初始化父类
@@ -693,14 +693,14 @@ public class Game : MonoBehaviour {
 		GameDatajs.SoundMyLife ();
 		c_life.set ();
 		// Parked slots are skipped because a slot only gets a component once it is instantiated.
-		for (int i = 0; i < 100; i ++) {
+		for (int i = 0; i < GameDatajs.i_enemy_bullet_max; i ++) {
 			if(g_enemy_bullet[i] != null){
 				if(c_enemy_bullet[i] != null){
 					c_enemy_bullet[i].wait();
 				}
 			}
 		}
-		for (int i = 0; i < 20; i ++) {
+		for (int i = 0; i < GameDatajs.i_enemy_max; i ++) {
 			if(g_enemyplane[i] != null){
 				if(c_enemyplane[i] != null){
 					c_enemyplane[i].beHurtLife();
@@ -996,8 +996,8 @@ public class Game : MonoBehaviour {
 	/// restarts the countdown at 3.
 	/// </summary>
 	public void reLose(){
-		add_prop (123006, new Vector3 (-200f, 0f, 0f));
-		add_prop (123001, new Vector3 (200f, 0f, 0f));
+		add_prop (PROP.uplevel_max, new Vector3 (-200f, 0f, 0f));
+		add_prop (PROP.uplevel, new Vector3 (200f, 0f, 0f));
 		GameDatajs.buy_life (3);
 		t_gamelose.localPosition = v_wait;
 		cns_pause321.spriteName = "playn_" + 3;
@@ -1431,7 +1431,7 @@ public class Game : MonoBehaviour {
 				times ++;
 				// Gives up after 150 tries, which is the pool size, so a full pool cannot hang
 				// this loop.
-				if(times >= 150){
+				if(times >= GameDatajs.i_bullet_max){
 					return;
 				}
 		}
@@ -1552,8 +1552,8 @@ public class Game : MonoBehaviour {
  * 	123006	增加重生
  */
 	public void add_prop(int prop, Vector3 vv){
-		// Only ids 123001, 123003, 123006 and 123005 spawn a pickup. Any other id spawns nothing.
-		if (prop == 123001) {
+		// Only uplevel, life, uplevel_max and addmoney spawn a pickup. Any other id spawns nothing.
+		if (prop == PROP.uplevel) {
 						int e = Get_prop ();
 						if (e >= 0) {
 								g_prop [e].transform.localPosition = vv;
@@ -1565,7 +1565,7 @@ public class Game : MonoBehaviour {
 				
 								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
 						}
-				} else if (prop == 123003) {
+				} else if (prop == PROP.life) {
 						int e = Get_prop ();
 						if (e >= 0) {
 								g_prop [e].transform.localPosition = vv;
@@ -1577,7 +1577,7 @@ public class Game : MonoBehaviour {
 				
 								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
 						}
-				} else if (prop == 123006) {
+				} else if (prop == PROP.uplevel_max) {
 						int e = Get_prop ();
 						if (e >= 0) {
 								g_prop [e].transform.localPosition = vv;
@@ -1589,7 +1589,7 @@ public class Game : MonoBehaviour {
 				
 								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
 						}
-				} else if (prop == 123005) {
+				} else if (prop == PROP.addmoney) {
 						int e = Get_prop ();
 						if (e >= 0) {
 								g_prop [e].transform.localPosition = vv;
@@ -1613,7 +1613,7 @@ public class Game : MonoBehaviour {
 		// Lazy pool. The first empty slot is created, parked and claimed. Otherwise the first slot
 		// not in use is claimed, and -1 is returned when all 150 are busy. Callers must treat -1
 		// as "skip the shot".
-		for(int i = 0;i < 150 ;i ++){
+		for(int i = 0;i < GameDatajs.i_bullet_max ;i ++){
 			if(g_bullet[i] == null){
 				g_bullet[i] = Instantiate(gf_bullet) as GameObject;
 				g_bullet[i].name = "bullets";
@@ -1678,7 +1678,7 @@ public class Game : MonoBehaviour {
 
 	int Get_enemy(){
 		// Only 20 slots are used, matching the 20 entries of GameDatajs.i_enemy_alive.
-		for(int i = 0;i < 20 ;i ++){
+		for(int i = 0;i < GameDatajs.i_enemy_max ;i ++){
 			if(g_enemyplane[i] == null){
 				g_enemyplane[i] = Instantiate(gf_enemy0) as GameObject;
 				g_enemyplane[i].name = "enemy0";
@@ -1709,7 +1709,7 @@ public class Game : MonoBehaviour {
 	
 	int Get_enemy_bullet(){
 		// Only 100 of the 150 slots are used, which is the same range useLife clears.
-		for(int i = 0;i < 100 ;i ++){
+		for(int i = 0;i < GameDatajs.i_enemy_bullet_max ;i ++){
 			if(g_enemy_bullet[i] == null){
 				g_enemy_bullet[i] = Instantiate(gf_enemy_bullet) as GameObject;
 				g_enemy_bullet[i].name = "enemybullet0";
@@ -1746,7 +1746,7 @@ public class Game : MonoBehaviour {
 	 */
 	
 	int Get_prop(){
-		for(int i = 0;i < 50 ;i ++){
+		for(int i = 0;i < GameDatajs.i_prop_max ;i ++){
 			if(g_prop[i] == null){
 				g_prop[i] = Instantiate(gf_prop) as GameObject;
 				g_prop[i].name = "prop";
@@ -1784,7 +1784,7 @@ public class Game : MonoBehaviour {
 	public int Get_bomb_effect(){
 		// A slot is free while its frame counter is 0. It is only claimed once the caller sets the
 		// counter.
-		for(int i = 0;i < 20 ;i ++){
+		for(int i = 0;i < GameDatajs.i_bomb_effect_max ;i ++){
 			if(in_bomb_effect[i] == 0){
 				if(g_bomb_effect[i] == null){
 					g_bomb_effect[i] = Instantiate(gf_bomb_effect) as GameObject;
@@ -1809,7 +1809,7 @@ public class Game : MonoBehaviour {
 	 */
 	public int Get_bullet_bomb_effect(){
 		// Same claim rule as Get_bomb_effect, using the bullet-hit prefab.
-		for(int i = 0;i < 20 ;i ++){
+		for(int i = 0;i < GameDatajs.i_bullet_effect_max ;i ++){
 			if(in_bullet_bomb_effect[i] == 0){
 				if(g_bullet_effect[i] == null){
 					g_bullet_effect[i] = Instantiate(gf_bullet_bomb) as GameObject;

@@ -706,13 +706,13 @@ public static  class  GameDatajs
 	}
 	public static void use_prop(int prop,Vector3 vv){
 		if(c_game==null){return;}
-		if(prop==123001){
+		if(prop==PROP.uplevel){
 			c_game.Gun_level();
 		}
-		if(prop==123003){
+		if(prop==PROP.life){
 			give_life(1);
 		}
-		if(prop==123006){
+		if(prop==PROP.uplevel_max){
 			c_game.Gun_level_max();
 		}
 	}

@@ -153,7 +153,7 @@ public class Grab : MonoBehaviour {
 		i_money = 0;
 		v3_power = new Vector3(0,1f,1f);
 		t_power.localScale = v3_power;
-		f_time = 10;
+		f_time = f_time_max;
 	}
 	
 	void OnPress(bool isDown){
@@ -202,7 +202,7 @@ public class Grab : MonoBehaviour {
 		}else if(i_state == 1){
 			reset();
 		}else if(i_state == 2){
-			f_time = 10;
+			f_time = f_time_max;
 			t_show.localPosition = v3_wait;
 		}else if(i_state == 3){
 			t_win.localPosition = Vector3.zero;

@@ -228,9 +228,9 @@ public class Menujs : MonoBehaviour {
 
         // The pool holds 150 bullets. Get_bullet's loop bound of 150 has to match these array
         // sizes.
-        g_bullet = new GameObject[150];
-        cns_bullet = new UISprite[150];
-        c_bullet = new Bullet[150];
+        g_bullet = new GameObject[GameDatajs.i_bullet_max];
+        cns_bullet = new UISprite[GameDatajs.i_bullet_max];
+        c_bullet = new Bullet[GameDatajs.i_bullet_max];
 
         GameDatajs.game_state = GAMESTATE.showPlane;
 
@@ -1260,7 +1260,7 @@ public class Menujs : MonoBehaviour {
 			
 			a++;
 			
-			if(a>=150)
+			if(a>=GameDatajs.i_bullet_max)
 			return;
 		}
 		
@@ -1501,7 +1501,7 @@ public class Menujs : MonoBehaviour {
 	/// </summary>
 	int Get_bullet()
 	{
-		for(int i=0;i<150;i++)
+		for(int i=0;i<GameDatajs.i_bullet_max;i++)
 		{
 			if(g_bullet[i]==null)
 			{
@@ -1509,9 +1509,9 @@ public class Menujs : MonoBehaviour {
 				// collider and non-gravity rigidbody. The Bullet component is given the child
 				// through g_bullet.
 				GameObject obj = new GameObject("bullet0");
-                obj.layer = 8;
+                obj.layer = GameDatajs.mybullet;
 				g_bullet[i]=new GameObject("bullets");
-                g_bullet[i].layer = 8;
+                g_bullet[i].layer = GameDatajs.mybullet;
 				g_bullet[i].AddComponent<Bullet>();
 				g_bullet[i].transform.parent=t_man.transform;
 				// New bullets are parked off screen until set_bullet places them.
@@ -1565,9 +1565,9 @@ public class Menujs : MonoBehaviour {
 		for(int i=0;i<30;i++)
 		{
 			GameObject obj = new GameObject("bullet0");
-            obj.layer = 8;
+            obj.layer = GameDatajs.mybullet;
 			g_bullet[i]=new GameObject("bullets");
-            g_bullet[i].layer = 8;
+            g_bullet[i].layer = GameDatajs.mybullet;
 			g_bullet[i].AddComponent<Bullet>();
 			g_bullet[i].transform.parent=t_man.transform;
 			g_bullet[i].transform.localPosition = v_ready;
@@ -1927,7 +1927,7 @@ public class Menujs : MonoBehaviour {
             // animates.
             for (int a = 0; a <= GameDatajs.i_map_open; a++)
             {
-                t_cloud[a].localPosition = new Vector3(1500, 0, 0);
+                t_cloud[a].localPosition = v_ready;
             }
         }
     }
@@ -1946,7 +1946,7 @@ public class Menujs : MonoBehaviour {
         {
             for (int a = 0; a <= GameDatajs.i_map_open - 1; a++)
             {
-                t_cloud[a].localPosition = new Vector3(1500, 0, 0);
+                t_cloud[a].localPosition = v_ready;
             }
         }
     }

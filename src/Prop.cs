@@ -47,7 +47,7 @@ public class Prop : MonoBehaviour {
 
 		if(p_pt == PROPTYPE.prop)
 		{
-			if(i_value == 123005)	// 根据i_value 可以设置不同的道具属性
+			if(i_value == PROP.addmoney)	// 根据i_value 可以设置不同的道具属性
 			{
 				p_prop = PROPACTION.stay;
 			}
