@@ -1176,8 +1176,8 @@ public class Game : MonoBehaviour {
 										c_enemy_bullet [f].set_bullet (g_enemyplane[index_enemy].transform.localPosition -gun_enemy.v_s_a[i,0],
 							                               vv +  gun_enemy.v_s_a[i,1], 
 																								bullet_speed, 
-																								(float)cns_enemy_bullet [f].width, 
-																								(float)cns_enemy_bullet [f].height
+																								cns_enemy_bullet [f].width, 
+																								cns_enemy_bullet [f].height
 																								,0,0);									
 				} else {
 						return;
@@ -1214,8 +1214,8 @@ public class Game : MonoBehaviour {
 				c_enemy_bullet [f].set_bullet (v3 -gun_enemy.v_s_a[i,0],
 				                               vv +  gun_enemy.v_s_a[i,1], 
 				                               bullet_speed, 
-				                               (float)cns_enemy_bullet [f].width, 
-				                               (float)cns_enemy_bullet [f].height
+				                               cns_enemy_bullet [f].width, 
+				                               cns_enemy_bullet [f].height
 				                               ,0,0);									
 			} else {
 				return;
@@ -1485,7 +1485,7 @@ public class Game : MonoBehaviour {
 		cns_enemyplane [i].spriteName = b;
 		cns_enemyplane [i].MakePixelPerfect ();
 		BoxCollider bc = g_enemyplane [i].GetComponent <BoxCollider>();
-		bc.size = new Vector3 ((float)cns_enemyplane [i].width, (float)cns_enemyplane [i].height, 0f);
+		bc.size = new Vector3 (cns_enemyplane [i].width, cns_enemyplane [i].height, 0f);
 		c_enemyplane [i].cns_shadow.spriteName = b;
 		c_enemyplane [i].cns_shadow.MakePixelPerfect ();
 		c_enemyplane [i].cns_shadow.color = Color.black;
@@ -1540,7 +1540,7 @@ public class Game : MonoBehaviour {
 			// Money uses a fixed 100×100 collider instead of the sprite size.
 			bc.size = new Vector3 (100f, 100f, 0f);
 
-			c_prop [e].set_prop (PROPTYPE.money, money, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.nomal);
+			c_prop [e].set_prop (PROPTYPE.money, money, cns_prop [e].width, cns_prop [e].height, PROPACTION.nomal);
 				}
 	}
 
@@ -1561,9 +1561,9 @@ public class Game : MonoBehaviour {
 								cns_prop [e].MakePixelPerfect ();
 				
 								BoxCollider bc = g_prop [e].GetComponent <BoxCollider> ();
-								bc.size = new Vector3 ((float)cns_prop [e].width, (float)cns_prop [e].height, 0f);
+								bc.size = new Vector3 (cns_prop [e].width, cns_prop [e].height, 0f);
 				
-								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
+								c_prop [e].set_prop (PROPTYPE.prop, prop, cns_prop [e].width, cns_prop [e].height, PROPACTION.waitCollider);
 						}
 				} else if (prop == PROP.life) {
 						int e = Get_prop ();
@@ -1573,9 +1573,9 @@ public class Game : MonoBehaviour {
 								cns_prop [e].MakePixelPerfect ();
 				
 								BoxCollider bc = g_prop [e].GetComponent <BoxCollider> ();
-								bc.size = new Vector3 ((float)cns_prop [e].width, (float)cns_prop [e].height, 0f);
+								bc.size = new Vector3 (cns_prop [e].width, cns_prop [e].height, 0f);
 				
-								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
+								c_prop [e].set_prop (PROPTYPE.prop, prop, cns_prop [e].width, cns_prop [e].height, PROPACTION.waitCollider);
 						}
 				} else if (prop == PROP.uplevel_max) {
 						int e = Get_prop ();
@@ -1585,9 +1585,9 @@ public class Game : MonoBehaviour {
 								cns_prop [e].MakePixelPerfect ();
 				
 								BoxCollider bc = g_prop [e].GetComponent <BoxCollider> ();
-								bc.size = new Vector3 ((float)cns_prop [e].width, (float)cns_prop [e].height, 0f);
+								bc.size = new Vector3 (cns_prop [e].width, cns_prop [e].height, 0f);
 				
-								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
+								c_prop [e].set_prop (PROPTYPE.prop, prop, cns_prop [e].width, cns_prop [e].height, PROPACTION.waitCollider);
 						}
 				} else if (prop == PROP.addmoney) {
 						int e = Get_prop ();
@@ -1597,9 +1597,9 @@ public class Game : MonoBehaviour {
 								cns_prop [e].MakePixelPerfect ();
 				
 								BoxCollider bc = g_prop [e].GetComponent <BoxCollider> ();
-								bc.size = new Vector3 ((float)cns_prop [e].width, (float)cns_prop [e].height, 0f);
+								bc.size = new Vector3 (cns_prop [e].width, cns_prop [e].height, 0f);
 				
-								c_prop [e].set_prop (PROPTYPE.prop, prop, (float)cns_prop [e].width, (float)cns_prop [e].height, PROPACTION.waitCollider);
+								c_prop [e].set_prop (PROPTYPE.prop, prop, cns_prop [e].width, cns_prop [e].height, PROPACTION.waitCollider);
 						}
 				}
 	}

@@ -180,7 +180,7 @@ public class Grab : MonoBehaviour {
 			i_money ++;
 			// Power is hits over i_money_win, so 10 hits with a target of 20 scales the bar to
 			// 0.5.
-			f_power = (float)i_money/(float)i_money_win;
+			f_power = (float)i_money/i_money_win;
 			if(f_power>1){
 				f_power = 1;
 			}

@@ -1271,7 +1271,7 @@ public class Menujs : MonoBehaviour {
 		cns_bullet[i_findbullet].height=1000;
 		cns_bullet[i_findbullet].pivot=UIWidget.Pivot.Bottom;
 		cns_bullet[i_findbullet].transform.localPosition = Vector3.zero;
-		c_bullet[i_findbullet].set_bullet(v_gun_v[0],v_gun_r[0],f_bullet_speed,(int)cns_bullet[i_findbullet].width,(int)cns_bullet[i_findbullet].height,f_gun_rotate_d,1);
+		c_bullet[i_findbullet].set_bullet(v_gun_v[0],v_gun_r[0],f_bullet_speed,cns_bullet[i_findbullet].width,cns_bullet[i_findbullet].height,f_gun_rotate_d,1);
 		b_show_big=true;
 	}
 
@@ -1323,7 +1323,7 @@ public class Menujs : MonoBehaviour {
                          
                     cns_bullet[id_a[i]].MakePixelPerfect();
                     c_bullet[id_a[i]].set_bullet(v_gun_v[i], v_gun_r[i], f_bullet_speed,
-                        (int)cns_bullet[id_a[i]].width, (int)cns_bullet[id_a[i]].height, f_gun_rotate_d, 0);
+                        cns_bullet[id_a[i]].width, cns_bullet[id_a[i]].height, f_gun_rotate_d, 0);
                 }
                 else
                     return;
@@ -1346,7 +1346,7 @@ public class Menujs : MonoBehaviour {
 					
 					cns_bullet[id].MakePixelPerfect();
 					c_bullet[id].set_bullet(v_gun_v[i_use],v_gun_r[i_use],f_bullet_speed,
-                                                 (int)cns_bullet[id].width,(int)cns_bullet[id].height,f_gun_rotate_d,0);
+                                                 cns_bullet[id].width,cns_bullet[id].height,f_gun_rotate_d,0);
 				}
 				else
 				return;
@@ -1375,7 +1375,7 @@ public class Menujs : MonoBehaviour {
                     cns_bullet[id_a[i]].pivot = UIWidget.Pivot.Center;
                     cns_bullet[id_a[i]].transform.localPosition = Vector3.zero;
                     c_bullet[id_a[i]].set_bullet(v_gun_a_v[i], v_gun_a_r[i], f_bullet_speed_ab,
-                        (int)cns_bullet[id_a[i]].width, (int)cns_bullet[id_a[i]].height, f_gun_rotate_a, 2);
+                        cns_bullet[id_a[i]].width, cns_bullet[id_a[i]].height, f_gun_rotate_a, 2);
                 }
                 else
                     return;
@@ -1397,7 +1397,7 @@ public class Menujs : MonoBehaviour {
 					cns_bullet[id_a[i_gun_limit_a+i]].MakePixelPerfect();
 					cns_bullet[id_a[i_gun_limit_a+i]].pivot=UIWidget.Pivot.Center;
 					cns_bullet[id_a[i_gun_limit_a+i]].transform.localPosition = Vector3.zero;
-					c_bullet[id_a[i_gun_limit_a+i]].set_bullet(v_gun_a_v[i_gun_limit_a+i],v_gun_a_r[i_gun_limit_a+i],f_bullet_speed_ab,(int)cns_bullet[id_a[i_gun_limit_a+i]].width,(int)cns_bullet[id_a[i_gun_limit_a+i]].height,f_gun_rotate_a,2);
+					c_bullet[id_a[i_gun_limit_a+i]].set_bullet(v_gun_a_v[i_gun_limit_a+i],v_gun_a_r[i_gun_limit_a+i],f_bullet_speed_ab,cns_bullet[id_a[i_gun_limit_a+i]].width,cns_bullet[id_a[i_gun_limit_a+i]].height,f_gun_rotate_a,2);
 				}
 				else
 				return;
@@ -1436,7 +1436,7 @@ public class Menujs : MonoBehaviour {
                     cns_bullet[id_a[i]].pivot = UIWidget.Pivot.Center;
                     cns_bullet[id_a[i]].transform.localPosition = Vector3.zero;
                     c_bullet[id_a[i]].set_bullet(v_gun_b_v[i], v_gun_b_r[i], f_bullet_speed_b,
-                        (int)cns_bullet[id_a[i]].width, (int)cns_bullet[id_a[i]].height, f_gun_rotate_b, 2);
+                        cns_bullet[id_a[i]].width, cns_bullet[id_a[i]].height, f_gun_rotate_b, 2);
                 }
                 else
                     return;
@@ -1455,7 +1455,7 @@ public class Menujs : MonoBehaviour {
 					cns_bullet[id_a[i_gun_limit_b+i]].MakePixelPerfect();
 					cns_bullet[id_a[i_gun_limit_b+i]].pivot=UIWidget.Pivot.Center;
 					cns_bullet[id_a[i_gun_limit_b+i]].transform.localPosition = Vector3.zero;
-					c_bullet[id_a[i_gun_limit_b+i]].set_bullet(v_gun_b_v[i_gun_limit_b+i],v_gun_b_r[i_gun_limit_b+i],f_bullet_speed_b,(int)cns_bullet[id_a[i_gun_limit_b+i]].width,(int)cns_bullet[id_a[i_gun_limit_b+i]].height,f_gun_rotate_b,2);
+					c_bullet[id_a[i_gun_limit_b+i]].set_bullet(v_gun_b_v[i_gun_limit_b+i],v_gun_b_r[i_gun_limit_b+i],f_bullet_speed_b,cns_bullet[id_a[i_gun_limit_b+i]].width,cns_bullet[id_a[i_gun_limit_b+i]].height,f_gun_rotate_b,2);
 				}
 				else
 				return;
@@ -1488,7 +1488,7 @@ public class Menujs : MonoBehaviour {
                 cns_bullet[id_a[i]].spriteName = GameDatajs.Get_myplane_name(GameDatajs.i_myplane,i_gun_c_i);
 				
 				cns_bullet[id_a[i]].MakePixelPerfect();
-				c_bullet[id_a[i]].set_bullet(v_gun_c_v[i],v_gun_c_r[i],f_bullet_speed_c,(int)cns_bullet[id_a[i]].width,(int)cns_bullet[id_a[i]].height,f_gun_rotate_c,3);
+				c_bullet[id_a[i]].set_bullet(v_gun_c_v[i],v_gun_c_r[i],f_bullet_speed_c,cns_bullet[id_a[i]].width,cns_bullet[id_a[i]].height,f_gun_rotate_c,3);
 			}
 			else
 				return;
@@ -1527,7 +1527,7 @@ public class Menujs : MonoBehaviour {
 				obj.AddComponent<Rigidbody>();
 				obj.rigidbody.useGravity=false;
 				
-				cns_bullet[i]=obj.GetComponent<UISprite>() as UISprite;
+				cns_bullet[i]=obj.GetComponent<UISprite>();
 				cns_bullet[i].atlas=cns_UIAtlas;
 				cns_bullet[i].spriteName="bomb10";
 				cns_bullet[i].MakePixelPerfect();
@@ -1535,7 +1535,7 @@ public class Menujs : MonoBehaviour {
 				cns_bullet[i].depth=13;
 				
 				g_bullet[i].transform.localScale=g_bullet[i].transform.localScale*1.0f;
-				c_bullet[i]=g_bullet[i].GetComponent<Bullet>() as Bullet;
+				c_bullet[i]=g_bullet[i].GetComponent<Bullet>();
                 c_bullet[i].g_bullet = obj;
 				c_bullet[i].set_use();
                 c_bullet[i].init_bullet(BulletOf.me, MYLAYER.enemybullet, i);
@@ -1582,14 +1582,14 @@ public class Menujs : MonoBehaviour {
 			obj.AddComponent<Rigidbody>();
 			obj.rigidbody.useGravity=false;
 			
-			cns_bullet[i]=obj.GetComponent<UISprite>() as UISprite;
+			cns_bullet[i]=obj.GetComponent<UISprite>();
 			cns_bullet[i].atlas=cns_UIAtlas;
 			cns_bullet[i].spriteName="bomb10";
 			cns_bullet[i].MakePixelPerfect();
 			cns_bullet[i].depth=13;
 			
 			g_bullet[i].transform.localScale=g_bullet[i].transform.localScale*1.0f;
-			c_bullet[i]=g_bullet[i].GetComponent<Bullet>() as Bullet;
+			c_bullet[i]=g_bullet[i].GetComponent<Bullet>();
             c_bullet[i].g_bullet = obj;
 			c_bullet[i].set_use();
             c_bullet[i].init_bullet(BulletOf.me, MYLAYER.enemybullet, i);

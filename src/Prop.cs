@@ -179,7 +179,7 @@ public class Prop : MonoBehaviour {
 				if(transform.localPosition.y == v_aim.y)
 				{
 					speed = Random.Range(0.2f,0.5f);
-					float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,(float)(GameDatajs.i_sw - i_w));
+					float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,GameDatajs.i_sw - i_w);
 
 					if(v_aim.x > 0)
 					{
@@ -192,7 +192,7 @@ public class Prop : MonoBehaviour {
 					{
 						newx = - newx;
 					}
-					v_aim = new Vector3(newx,(GameDatajs.i_sh - i_h) / 2f -Random.Range(0f,(float)(GameDatajs.i_sh - i_h)));								
+					v_aim = new Vector3(newx,(GameDatajs.i_sh - i_h) / 2f -Random.Range(0f,GameDatajs.i_sh - i_h));								
 				}
 			}
 
@@ -217,7 +217,7 @@ public class Prop : MonoBehaviour {
 				{
 					speed = Random.Range(0.2f,0.5f);
 					
-					float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,(float)(GameDatajs.i_sw - i_w));
+					float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,GameDatajs.i_sw - i_w);
 					if(v_aim.x > 0)
 					{
 						if(newx > 0)
@@ -232,7 +232,7 @@ public class Prop : MonoBehaviour {
 
 					if(GameDatajs.Get_game_state() == GAMESTATE.gamerun)	// 向随机 x ，y 方向移动
 					{
-						v_aim = new Vector3(newx, Random.Range(0f,(float)(GameDatajs.i_sh / 2 -i_h)));
+						v_aim = new Vector3(newx, Random.Range(0f,GameDatajs.i_sh / 2 -i_h));
 					}
 					else if(GameDatajs.Get_game_state() == GAMESTATE.level)	// 向下方向移动
 					{
@@ -303,7 +303,7 @@ public class Prop : MonoBehaviour {
 	{
 		speed = Random.Range(0.2f,0.5f);
 
-		float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,(float)(GameDatajs.i_sw - i_w));
+		float newx = (GameDatajs.i_sw - i_w) / 2f - Random.Range(0f,GameDatajs.i_sw - i_w);
 
 		if(v_aim.x > 0)
 		{
@@ -317,7 +317,7 @@ public class Prop : MonoBehaviour {
 			newx = - newx;
 		}
 
-		v_aim = new Vector3(newx,(GameDatajs.i_sh - i_h) / 2f -Random.Range(0f,(float)(GameDatajs.i_sh - i_h)));
+		v_aim = new Vector3(newx,(GameDatajs.i_sh - i_h) / 2f -Random.Range(0f,GameDatajs.i_sh - i_h));
 	}
 
 }
