@@ -503,28 +503,23 @@ public static  class  GameDatajs
 		if(a==0){if(i_lv_money>=10||i_lv_money<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_money);
 			if(u==null){return 0;}
-			int c=u.a_money[i_lv_money];
-			return c;
+			return u.a_money[i_lv_money];
 		}else if(a==1){if(i_lv_life>=10||i_lv_life<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_life);
 			if(u==null){return 0;}
-			int c=u.a_money[i_lv_life];
-			return c;
+			return u.a_money[i_lv_life];
 		}else if(a==2){if(i_lv_spe>=4||i_lv_spe<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_spe);
 			if(u==null){return 0;}
-			int c=u.a_money[i_lv_spe];
-			return c;
+			return u.a_money[i_lv_spe];
 		}else if(a==3){if(i_lv_hit>=10||i_lv_hit<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_hit);
 			if(u==null){return 0;}
-			int c=u.a_money[i_lv_hit];
-			return c;
+			return u.a_money[i_lv_hit];
 		}else if(a==4){if(i_lv_big>=10||i_lv_big<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_big);
 			if(u==null){return 0;}
-			int c=u.a_money[i_lv_big];
-			return c;
+			return u.a_money[i_lv_big];
 		}
 		return 0;
 	}
@@ -532,28 +527,23 @@ public static  class  GameDatajs
 		if(a==0){if(i_lv_money>=10||i_lv_money<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_money);
 			if(u==null){return 0;}
-			float c=u.c_level[i_lv_money]*100;
-			return c;
+			return u.c_level[i_lv_money]*100;
 		}else if(a==1){if(i_lv_life>=10||i_lv_life<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_life);
 			if(u==null){return 0;}
-			float c=u.c_level[i_lv_life];
-			return c;
+			return u.c_level[i_lv_life];
 		}else if(a==2){if(i_lv_spe>=4||i_lv_spe<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_spe);
 			if(u==null){return 0;}
-			float c=u.c_level[i_lv_spe];
-			return c;
+			return u.c_level[i_lv_spe];
 		}else if(a==3){if(i_lv_hit>=10||i_lv_hit<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_hit);
 			if(u==null){return 0;}
-			float c=u.c_level[i_lv_hit];
-			return c;
+			return u.c_level[i_lv_hit];
 		}else if(a==4){if(i_lv_big>=10||i_lv_big<1){return 0;}
 			UpLevel u=Get_Update_id(i_key_big);
 			if(u==null){return 0;}
-			float c=u.c_level[i_lv_big];
-			return c;
+			return u.c_level[i_lv_big];
 		}
 		return 0;
 	}
@@ -721,14 +711,12 @@ public static  class  GameDatajs
 		c_game.enemyOver(vv,money,prop);
 	}
 	public static GunMy  Get_gunmy_id (int k){
-		GunMy l=null;
 		if(d_gunmy.ContainsKey(k)){
-			l=d_gunmy[k];
+			return d_gunmy[k];
 		}else{
 			UnityEngine.Debug.Log("Get d_gunmy error "+k);
 			return null;
 		}
-		return l;
 	}
 	public static void load_gunmy (string url){
 		try{
@@ -756,14 +744,12 @@ public static  class  GameDatajs
 	
 	
 	public static GunEnemy  Get_gun_enemy_id (int k){
-		GunEnemy l=null;
 		if(d_enemy_gun.ContainsKey(k)){
-			l=d_enemy_gun[k];
+			return d_enemy_gun[k];
 		}else{
 			UnityEngine.Debug.Log("Get d_enemy_gun error "+k);
 			return d_enemy_gun_0;
 		}
-		return l;
 	}
 	public static void load_enemy_gun (string url){
 		try{
@@ -788,14 +774,12 @@ public static  class  GameDatajs
 		}		
 	}
 	public static UpLevel  Get_Update_id (int k){
-		UpLevel l=null;
 		if(d_update.ContainsKey(k)){
-			l=d_update[k];
+			return d_update[k];
 		}else{
 			UnityEngine.Debug.Log("Get d_update error "+k);
 			return null;
 		}
-		return l;
 	}
 	public static void load_update (string url){
 		try{
