@@ -568,10 +568,10 @@ public static  class  GameDatajs
 			return a;
 		}
 	}
-	public static void give_life(int money){
-	 	if(money>0){
+	public static void give_life(int life){
+	 	if(life>0){
 			if(i_my_life>=99)return;
-			i_my_life+=money;
+			i_my_life+=life;
 			if(i_my_life>99){
 				Debug.Log("aaaaaa");
 				i_my_life=99;
@@ -601,9 +601,9 @@ public static  class  GameDatajs
 			c_game.toLevel();
 		}
 	}
-	public static void buy_life(int money){
-		if(money>0){
-			i_my_life+=money;
+	public static void buy_life(int life){
+		if(life>0){
+			i_my_life+=life;
 			if(i_my_life>99){
 				i_my_life=99;
 			}
@@ -937,21 +937,21 @@ public static  class  GameDatajs
 			UnityEngine.Debug.Log(ex);
 		}
 	} 
-	public static void show_shop_life(UISprite[] us,int money){
-		if(money<10){
+	public static void show_shop_life(UISprite[] us,int life){
+		if(life<10){
 			for(int i=1;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
-			us[0].spriteName=s_shop_money+money;
-		}else if(money<100){
+			us[0].spriteName=s_shop_money+life;
+		}else if(life<100){
 			for(int i=2;i<us.Length;i++){
 				us[i].enabled=false;
 			}
 			us[0].enabled=true;
 			us[1].enabled=true;
-			us[0].spriteName=s_shop_money+money/10;
-			us[1].spriteName=s_shop_money+money%10;
+			us[0].spriteName=s_shop_money+life/10;
+			us[1].spriteName=s_shop_money+life%10;
 		}
 	}
 	public static void show_shop_money(UISprite[] us,float money){
