@@ -1,6 +1,6 @@
 // The host: plays Unity's part for the game's scripts. It registers the builders of scenes 0
 // (boot), 1 (menu) and 2 (game), which make each scene's objects in code with blank art, runs
-// frames, and passes typed input on (the commands of ../shared/PLAN.md, one a line).
+// frames, and passes typed input on (the commands that README.md lists, one a line).
 using System;
 using System.Globalization;
 using System.Linq;

@@ -4,7 +4,7 @@ using com.unity3d.player;
 using UnityEngine;
 using Xunit;
 
-public class SlipTests
+public class ChannelAndGunTests
 {
     static string LastCharge()
     {
