@@ -36,7 +36,7 @@ public class Bullet : MonoBehaviour {
         i_ndex = i;
     }
 
-    public void set_bullet(Vector3 a , Vector3 r , float v  ,float w , float h , float ro , int ty)
+    public void set_bullet(Vector3 a , Vector3 r , float v  ,int w , int h , float ro , int ty)
     {
         transform.localPosition = a;
         transform.localEulerAngles = r;
@@ -54,8 +54,8 @@ public class Bullet : MonoBehaviour {
         else
         {
         }
-        i_w = (int)w;
-        i_h = (int)h;
+        i_w = w;
+        i_h = h;
         if (its == BulletOf.me)
         {
             speed = v;

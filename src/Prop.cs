@@ -33,7 +33,7 @@ public class Prop : MonoBehaviour {
 	{
 		i_ndex = i;
 	}
-	public void set_prop(PROPTYPE pt,int mone,float w,float h,PROPACTION p)
+	public void set_prop(PROPTYPE pt,int mone,int w,int h,PROPACTION p)
 	{
 		enabled = true;
 		alive = true;
@@ -41,8 +41,8 @@ public class Prop : MonoBehaviour {
 		i_value = mone;
 		p_pt = pt;
 		p_prop = p;
-		i_w = (int)w;
-		i_h = (int)h;
+		i_w = w;
+		i_h = h;
 		i_allmoney = 0;
 
 		if(p_pt == PROPTYPE.prop)

@@ -156,7 +156,7 @@ public class LevelTests
         using Play p = new Play();
         p.StartLevel();
         Bullet b = Engine.FindAll<Bullet>().Find(x => x.alive);
-        b.set_bullet(new Vector3(GameDatajs.i_sw / 2 + 20, 0, 0), Vector3.zero, 0f, 10f, 400f, 0f, 0);
+        b.set_bullet(new Vector3(GameDatajs.i_sw / 2 + 20, 0, 0), Vector3.zero, 0f, 10, 400, 0f, 0);
         p.Do("wait 1");
         Assert.False(b.alive);
     }
