@@ -165,8 +165,8 @@ public static  class  GameDatajs
 		set{i_myplane_id=value+i_plane_start;i_gunmy0=value;s_myplane_name=(i_plane_start+value)+"";i_bullet_id=i_plane_start+value*10;i_bullet_name_id=i_bullet_start_name+value*10;}
 		get{return i_gunmy0;}
 	}
-	public static int i_bullet_id=103001;
-	public static int i_bullet_name_id=108010;
+	public static int i_bullet_id=i_plane_start;
+	public static int i_bullet_name_id=i_bullet_start_name;
 	public static string s_myplane_name=(i_plane_start)+"";
 	public static int i_myplane_id=i_plane_start;
 	public static int i_gunmy_level=0;
